@@ -302,7 +302,7 @@ namespace Trafego.Entidades
 
                 while (lst.Read())
                 {
-                    id = Convert.ToInt32(lst["id"]) + 1;
+                    id = (lst["id"] == DBNull.Value ? 0 : Convert.ToInt32(lst["id"])) + 1;
                 }
 
                 conexao.Desconectar();
