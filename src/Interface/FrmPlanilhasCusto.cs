@@ -41,6 +41,14 @@ namespace Trafego.Interface
         {
             carregarEmpresas();
             GridColor();
+            // A read-only profile can open and look at a sheet but not calculate the lines or
+            // save; both handlers repeat this check.
+            if (Perfil.somenteConsultar == true)
+            {
+                btnCalcularMovimento.Enabled = false;
+                btnGravar.Enabled = false;
+                MessageBox.Show("Licença expirou, entre em contato com o Administrador.", "Informação", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
         }
 
         /// <summary>
