@@ -81,6 +81,14 @@ namespace Trafego.Tests
                     viagens_dia2 || ' ' || viagens_dia7 || ' ' || viagens_dia8, kms_programados2, kms_ociosos2,
                     kms_programados_mensal2 || ' ' || kms_programados_mensal7 || ' ' || kms_programados_mensal8), ';' order by linha)
                     from public.plcusto_linhas where id_plcusto = 1"));
+
+            // April has weekday trips only: the day types without trips count nothing, with no error.
+            using (FrmPlanilhasCusto form = Abrir(1, "ABRIL", "2026", out mensagens))
+            {
+                Assert.Equal(new[] { "OK! Informações calculadas com sucesso." },
+                    Tela.Responder(() => C<Button>(form, "btnCalcularMovimento").PerformClick()));
+                Assert.Equal("0,00", C<TextBox>(form, "pA1_txtKmsTotal8").Text);
+            }
         }
 
         [Fact]

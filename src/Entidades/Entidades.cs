@@ -333,7 +333,7 @@ namespace Trafego.Entidades
 
 				while (dr1.Read())
 				{
-					result = Convert.ToDouble(dr1["kms"].ToString());
+					result = Negocio.Validacoes.valorDouble(dr1["kms"].ToString());
 				}
 
 				conexao.Desconectar();

@@ -454,6 +454,11 @@ namespace Trafego.Interface
             dataBase2 = Lregra.dataPrimeira(where3 + " and dia=2");
             dataBase7 = Lregra.dataPrimeira(where3 + " and dia=7");
             dataBase8 = Lregra.dataPrimeira(where3 + " and dia=8");
+            // A day type with no trips in the period gets the same placeholder date as the lines
+            // below, so its km come out as zero.
+            if (dataBase2.Trim().Length < 5) { dataBase2 = "1999-01-01"; }
+            if (dataBase7.Trim().Length < 5) { dataBase7 = "1999-01-01"; }
+            if (dataBase8.Trim().Length < 5) { dataBase8 = "1999-01-01"; }
             dataBanco2 = Validacoes.dataBD(dataBase2);
             dataBanco7 = Validacoes.dataBD(dataBase7);
             dataBanco8 = Validacoes.dataBD(dataBase8);
