@@ -196,5 +196,104 @@ namespace Trafego.Tests
                 Assert.Equal(new DateTime(2026, 12, 15), Tela.Campo<DateTimePicker>(form, "dtInicialFiscal").Value.Date);
             }
         }
+
+        [Fact]
+        public void EmpresaGravadaAlteradaEExcluida()
+        {
+            Banco.Limpar("empresas", "tipos", "carros", "motoristas");
+            using (var form = Abrir<FrmEmpresas>())
+            {
+                Assert.Equal(new[] { "OK! Empresa gravada com sucesso!" }, Gravar(form, ("txtNome", "SOLMENIX"), ("txtContato", "Ana"), ("txtEmail", "ana@solmenix.com")));
+                Escolher(form, "SOLMENIX");
+                Gravar(form, ("txtCelular", "(11) 99999-0000"));
+                Assert.Equal(new object[] { 1, "SOLMENIX", "Ana", "ana@solmenix.com", "(11) 99999-0000" }, Linha(Grade(form).Rows[0]));
+                Excluir(form, "SOLMENIX");
+                Assert.Empty(Coluna(form, 1));
+            }
+        }
+
+        [Fact]
+        public void EmpresaSemNomeNaoEGravada()
+        {
+            Banco.Limpar("empresas");
+            using (var form = Abrir<FrmEmpresas>())
+            {
+                Assert.Equal(new[] { "Necessário informar NOME da empresa, verifique..." }, Gravar(form, ("txtNome", "  "), ("txtContato", "Ana")));
+                Assert.Equal(0L, Banco.Valor("select count(*) from public.empresas"));
+            }
+        }
+
+        [Fact]
+        public void EmpresaEmUsoNaoEExcluida()
+        {
+            Banco.Limpar("empresas", "tipos", "carros", "motoristas");
+            Banco.Executar("insert into public.empresas (nome) values ('SOLMENIX'); insert into public.carros (carro, empresa) values ('1001', 1)");
+            using (var form = Abrir<FrmEmpresas>())
+            {
+                Assert.Equal(new[] { "Confirma exclusão da empresa SOLMENIX?", "ERRO! TIPO sendo utilizado em TIPOS / CARROS / MOTORISTAS." }, Excluir(form, "SOLMENIX"));
+                Assert.Equal(new[] { "SOLMENIX" }, Coluna(form, 1));
+            }
+        }
+
+        [Fact]
+        public void FuncaoGravadaAlteradaEExcluida()
+        {
+            Banco.Limpar("funcoes");
+            using (var form = Abrir<FrmFuncoes>())
+            {
+                Assert.Equal(new[] { "OK! Função gravada com sucesso!" }, Gravar(form, ("txtFuncao", "MOTORISTA"), ("chkTrafego", true), ("nudSalario", 3500.5)));
+                Escolher(form, "MOTORISTA");
+                Gravar(form, ("nudGratificacao", 200));
+                Assert.Equal(new object[] { 1, "MOTORISTA", true, 3500.5, 200.0 }, Linha(Grade(form).Rows[0]));
+                Excluir(form, "MOTORISTA");
+                Assert.Empty(Coluna(form, 1));
+            }
+        }
+
+        [Fact]
+        public void EmailDeOcorrenciasGravadoComACodigoDaEmpresaAlteradoEExcluido()
+        {
+            Banco.Limpar("ocorrencias_emails");
+            using (var form = Abrir<FrmOcorrenciasEmails>())
+            {
+                Assert.Equal(new[] { "OK! E-mail gravado com sucesso!" }, Gravar(form, ("cmbEmpresa", 3), ("txtNome", "Carla"), ("txtEmail", "carla@empresa.com")));
+                Escolher(form, "Carla");
+                Gravar(form, ("txtFuncao", "Gerente"));
+                Assert.Equal(new object[] { 1, "SUPORTE", "Carla", "Gerente", "carla@empresa.com" }, Linha(Grade(form).Rows[0]));
+                Assert.Equal(4, Banco.Valor("select empresa from public.ocorrencias_emails"));
+                Excluir(form, "Carla");
+                Assert.Empty(Coluna(form, 1));
+            }
+        }
+
+        [Fact]
+        public void CaracteristicaDePontoGravadaAlteradaEExcluida()
+        {
+            Banco.Limpar("pontos_tipos");
+            using (var form = Abrir<FrmPontosTipos>())
+            {
+                Assert.Equal(new[] { "OK! Característica gravada com sucesso!" }, Gravar(form, ("txtNome", "ABRIGO"), ("txtDescricao", "Coberto")));
+                Escolher(form, "ABRIGO");
+                Gravar(form, ("txtDescricao", "Abrigo coberto"));
+                Assert.Equal(new object[] { 1, "ABRIGO", "Abrigo coberto" }, Linha(Grade(form).Rows[0]));
+                Excluir(form, "ABRIGO");
+                Assert.Empty(Coluna(form, 1));
+            }
+        }
+
+        [Fact]
+        public void BairroGravadoAlteradoEExcluido()
+        {
+            Banco.Limpar("pontos_bairros");
+            using (var form = Abrir<FrmPontosBairros>())
+            {
+                Assert.Equal(new[] { "OK! Bairro gravado com sucesso!" }, Gravar(form, ("txtBairro", "Centro")));
+                Escolher(form, "Centro");
+                Gravar(form, ("txtBairro", "Centro Histórico"));
+                Assert.Equal(new[] { "Centro Histórico" }, Coluna(form, 1));
+                Excluir(form, "Centro Histórico");
+                Assert.Empty(Coluna(form, 1));
+            }
+        }
     }
 }
