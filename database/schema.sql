@@ -911,3 +911,8 @@ INSERT INTO public.dias (dia, dia_extenso) VALUES
 -- The one notice row that AvisoSite.carregarAviso reads and AvisoSite.atualizar updates.
 INSERT INTO public.aviso_site (id, aviso, data_inicial, data_final, aviso_fiscal, data_inicial_fiscal, data_final_fiscal)
 VALUES (1, '', current_date, current_date, '', current_date, current_date);
+
+-- The first user to log in with (FrmUsuariosAcessar): manager and user administrator, who registers
+-- the others on "Cadastro de usuários." and changes this password on "Alterar senha.".
+INSERT INTO public.usuarios (nome, senha, setor, conexaobd, usuarios, gerente)
+VALUES ('ADMINISTRADOR', 'admin', 'TI', 1, 1, 1);
