@@ -73,7 +73,7 @@ namespace Trafego.Entidades
             sql += ", a.motorista_atual, a.motorista_novo, a.observacao, m.descricao, e.nome";
             sql += " from public.substituicao a";
             sql += " left join public.substituicao_motivo m on a.id_motivo = m.id";
-            sql += " left join publica.empresas e on a.id_empresa = e.id";
+            sql += " left join public.empresas e on a.id_empresa = e.id";
             sql += condicao + order;
 
             try
