@@ -1064,7 +1064,7 @@ namespace Trafego.Entidades
                 int id = 0;
                 while (result.Read())
                 {
-                    id = Convert.ToInt32(result["id"]) + 1;
+                    id = (result["id"] == DBNull.Value ? 0 : Convert.ToInt32(result["id"])) + 1;
                 }
                 conexao.Desconectar();
                 return id;
