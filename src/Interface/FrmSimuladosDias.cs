@@ -166,7 +166,7 @@ namespace Trafego.Interface
                 // written in timetable order.
                 string filtro = string.Concat(new object[] { " where c.dia = ", simuladoDia.dia, " and c.id_tipo = ", simuladoDia.id_tipo, " and e.hora_saida>'00:00'" });
                 string ordem = " order by e.hora_saida";
-                viagens = escalasViagens.listarCadastro(filtro, ordem);
+                viagens = escalasViagens.listar(filtro, ordem);
                 double total = viagens.Count();
                 double lidos = 0d;
                 double percentual = 0d;
