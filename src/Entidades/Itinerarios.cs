@@ -812,7 +812,7 @@ namespace Trafego.Entidades
                 int codigo = 0;
                 while (dr.Read())
                 {
-                    codigo = Convert.ToInt32(dr["id"]) + 1;
+                    codigo = dr["id"] == DBNull.Value ? 1 : Convert.ToInt32(dr["id"]) + 1;
                 }
                 conexao.Desconectar();
                 return codigo;
