@@ -1,0 +1,42 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Trafego.Interface
+{
+    /// <summary>
+    /// "Excel" (Ferramentas, a menu item disabled for good): nothing defines its job.
+    /// </summary>
+    public class FrmExcel : Form
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        public FrmExcel()
+        {
+            InitializeComponent();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            SuspendLayout();
+            AutoScaleDimensions = new SizeF(7F, 15F);
+            AutoScaleMode = AutoScaleMode.Font;
+            BackColor = Color.White;
+            ClientSize = new Size(400, 200);
+            Font = new Font("Arial", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            ForeColor = Color.FromArgb(0, 64, 128);
+            Name = "FrmExcel";
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "Excel.";
+            ResumeLayout(false);
+        }
+    }
+}
