@@ -111,7 +111,7 @@ namespace Trafego.Interface
             //carregar empresas
             carregarEmpresas();
             //carregar data)
-            txtDataGrid2.Text = dataForm;
+            txtDataGrid2.Value = dateValue;
             //carregar grid2
             carregarEscalas();
 		}
