@@ -34,6 +34,33 @@ namespace Trafego.Tests
         }
 
         [Fact]
+        public void DiaGeradoDasEscalasCriaAsViagensEOMovimento()
+        {
+            Cadastro("itinerarios", "escalas", "escalas_viagens", "acompanha", "movimento", "planilha", "movimento_gerados");
+            DateTime segunda = DateTime.Today.AddDays(2);
+            while (segunda.DayOfWeek != DayOfWeek.Monday)
+                segunda = segunda.AddDays(1);
+            Banco.Executar("insert into public.itinerarios (id, id_tipo, nome, local_saida, kms_total) values (1, 1, 'CENTRO', 'TERMINAL', 12.5), (2, 1, 'BAIRRO', 'TERMINAL', 10)");
+            // E02 does not run on Mondays.
+            Banco.Executar("insert into public.escalas (id, id_tipo, dia, escala, carro, motorista, id_motorista, hora_inicial, kms, dia2) values (1, 1, 2, 'E01', '101', 'JOAO', 1, '05:50', 22.5, 1), (2, 1, 2, 'E02', '102', 'PEDRO', 2, '06:50', 10, 0)");
+            Banco.Executar("insert into public.escalas_viagens (id_escala, id_itinerario, carro, motorista, id_motorista, hora_saida) values (1, 1, '101', 'JOAO', 1, '06:00'), (1, 2, '101', 'JOAO', 1, '07:00'), (2, 2, '102', 'PEDRO', 2, '07:00')");
+
+            using (var form = new FrmMovimentoGerar())
+            {
+                form.Show();
+                Tela.Campo<Button>(form, "btnNovo").PerformClick();
+                Tela.Campo<DateTimePicker>(form, "txtData").Value = segunda;
+                var mensagens = Tela.Responder(() => Tela.Campo<Button>(form, "btnGravar").PerformClick(), DialogResult.Yes);
+                Assert.Equal("OK! Dia Operacional (" + segunda.ToShortDateString() + "-LINHAS TESTE) criado com sucesso!", mensagens.Last());
+            }
+            string data = segunda.ToString("yyyy-MM-dd");
+            Assert.Equal("E01 06:00 101 JOAO 12.50 1|E01 07:00 101 JOAO 10.00 1", Banco.Valor("select string_agg(escala || ' ' || hora_saida || ' ' || carro || ' ' || motorista || ' ' || kms || ' ' || id_empresa, '|' order by hora_saida) from public.acompanha where data = '" + data + "'"));
+            Assert.Equal("E01 101 22.50", Banco.Valor("select string_agg(escala || ' ' || carro || ' ' || kms_programados, '|') from public.movimento where data = '" + data + "'"));
+            Assert.Equal(22.5m, Banco.Valor("select kms_programado from public.planilha where tipo = 1 and data = '" + data + "'"));
+            Assert.Contains("criado com sucesso.", (string)Banco.Valor("select valralor_historico from public.movimento_gerados"));
+        }
+
+        [Fact]
         public void AcompanhamentoRecusaDiaNaoGeradoEGravaSaidaESubstituicao()
         {
             Cadastro("acompanha", "substituicao");
@@ -65,6 +92,43 @@ namespace Trafego.Tests
                 Assert.Equal("101", Banco.Valor("select carro from public.acompanha where id = 2"));
                 Assert.Equal("2026-03-03|101|102|1|1|JOAO|JOAO|PNEU FURADO", Banco.Valor("select data || '|' || carro_atual || '|' || carro_novo || '|' || id_motivo || '|' || id_empresa || '|' || motorista_atual || '|' || motorista_novo || '|' || observacao from public.substituicao"));
             }
+        }
+
+        [Fact]
+        public void SubstituicaoDeMotoristaNoDiaEAuditoriaDaOperadora()
+        {
+            Cadastro("acompanha", "escalas", "movimento_gerados");
+            Viagens();
+            Banco.Executar("insert into public.escalas (id, id_tipo, dia, escala, carro, motorista, id_motorista) values (1, 1, 2, 'E01', '101', 'JOAO', 1)");
+            Banco.Executar("insert into public.movimento_gerados (id_tipo, data_operacional, valralor_historico, operadora_historico) values (1, '2026-03-03', '', 'ANTERIOR')");
+            using (var form = new FrmAcompanhamentoEscalas(1, "03/03/2026"))
+            {
+                form.Show();
+                DataGridView escalas = Tela.Campo<DataGridView>(form, "dataGridView2");
+                escalas.CurrentCell = escalas.Rows[0].Cells[2];
+                DataGridView viagens = Tela.Campo<DataGridView>(form, "dataGridView3");
+                Assert.Equal(2, viagens.Rows.Count);
+                viagens.Rows[1].Cells[6].Value = true;
+                Tela.Campo<RadioButton>(form, "rbtGravarMotorista").Checked = true;
+                ComboBox motoristas = Tela.Campo<ComboBox>(form, "comboMotoristasRelacaoNovo");
+                motoristas.SelectedIndex = motoristas.FindStringExact("PEDRO");
+                var mensagens = Tela.Responder(() => Tela.Campo<Button>(form, "btnRelacionaSalvar").PerformClick());
+                Assert.Equal(new[] { "OK! Dados de MOTORISTA atualizadas com sucesso em ACOMPANHAMENTO. (1 Viagens)" }, mensagens);
+            }
+            Assert.Equal("101 JOAO 1|101 PEDRO 2", Banco.Valor("select string_agg(carro || ' ' || motorista || ' ' || id_motorista, '|' order by id) from public.acompanha"));
+
+            using (var form = new FrmAcompanhamentoSubstituicoes(1))
+            {
+                form.Show();
+                DataGridView dias = Tela.Campo<DataGridView>(form, "dataGridView1");
+                dias.CurrentCell = dias.Rows[0].Cells[1];
+                var janelas = Tela.Responder(() => Tela.Campo<Button>(form, "btnSubstituir").PerformClick());
+                Assert.Equal(new[] { "Substituições Carros e Motoristas" }, janelas);
+            }
+            string historico = (string)Banco.Valor("select operadora_historico from public.movimento_gerados");
+            Assert.Contains("Usuário: FISCAL", historico);
+            Assert.Contains("SUBSTITUIÇÕES Carros/Motoristas no Dia Operacional <03/03/2026 - LINHAS TESTE>", historico);
+            Assert.EndsWith("ANTERIOR", historico);
         }
 
         [Fact]

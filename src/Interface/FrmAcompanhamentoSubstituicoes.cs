@@ -84,6 +84,9 @@ namespace Trafego.Interface
             gerados = gerados.carregar(idMovimento);
             string data = gerados.data_operacional.ToShortDateString();
 
+            FrmAcompanhamentoEscalas substituir = new FrmAcompanhamentoEscalas(idEmpresaForm, data);
+            substituir.ShowDialog();
+
             Sistema sistema = new Sistema();
             sistema = sistema.carregar();
             string strMsg = "EM: " + sistema.data.ToShortDateString() + " às " + sistema.hora + " - Usuário: " + Perfil.usuario + " - Computador: " + Environment.MachineName;
