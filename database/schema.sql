@@ -912,7 +912,8 @@ INSERT INTO public.dias (dia, dia_extenso) VALUES
 INSERT INTO public.aviso_site (id, aviso, data_inicial, data_final, aviso_fiscal, data_inicial_fiscal, data_final_fiscal)
 VALUES (1, '', current_date, current_date, '', current_date, current_date);
 
--- The first user to log in with (FrmUsuariosAcessar): manager and user administrator, who registers
--- the others on "Cadastro de usuários." and changes this password on "Alterar senha.".
-INSERT INTO public.usuarios (nome, senha, setor, conexaobd, usuarios, gerente)
-VALUES ('ADMINISTRADOR', 'admin', 'TI', 1, 1, 1);
+-- The first user to log in with (FrmUsuariosAcessar), with every right the menus check: he
+-- registers the others on "Cadastro de usuários." and changes this password on "Alterar senha.".
+INSERT INTO public.usuarios (nome, senha, setor, conexaobd, usuarios, gerente, movimento, fiscal, fiscal_gerente,
+    controlador_central, controlador_vila, ocorrencias, confere_movimento, confere_operacional, confere_financeiro)
+VALUES ('ADMINISTRADOR', 'admin', 'TI', 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1);

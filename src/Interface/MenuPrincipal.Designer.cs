@@ -57,6 +57,7 @@ namespace Trafego.Interface
             this.escalasErrosSemMotoristasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
             this.planilhasEscalasDeViagensCarrosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.simularEscalasDeViagensToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.calculoPlanilhaFrotaOperanteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.planilhaFatorUtilizaçãoHistóricoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.planilhaDeCustosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -87,6 +88,7 @@ namespace Trafego.Interface
             this.acompanhamentoDiárioToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.escalasPlanilhasDiaOperacionalToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.mapasItineráriosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.mapasCarrosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ferramentasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.loginUsuárioToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.alterarSenhaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -95,6 +97,7 @@ namespace Trafego.Interface
             this.conexãoBancoDeDadosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator13 = new System.Windows.Forms.ToolStripSeparator();
             this.acompanhamentoPúblicoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.testeAPPJsonToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.googleMapsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.webServicesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
@@ -257,9 +260,11 @@ namespace Trafego.Interface
             this.escalasErrosSemMotoristasToolStripMenuItem,
             this.toolStripSeparator7,
             this.planilhasEscalasDeViagensCarrosToolStripMenuItem,
+            this.simularEscalasDeViagensToolStripMenuItem,
             this.calculoPlanilhaFrotaOperanteToolStripMenuItem,
             this.planilhaFatorUtilizaçãoHistóricoToolStripMenuItem,
             this.planilhaDeCustosToolStripMenuItem});
+            this.itinerariosToolStripMenuItem.Enabled = false;
             this.itinerariosToolStripMenuItem.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Bold);
             this.itinerariosToolStripMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(128)))));
             this.itinerariosToolStripMenuItem.Image = global::Trafego.Properties.Resources._57;
@@ -383,6 +388,15 @@ namespace Trafego.Interface
             this.planilhasEscalasDeViagensCarrosToolStripMenuItem.Text = "Planilhas Escalas de Viagens.";
             this.planilhasEscalasDeViagensCarrosToolStripMenuItem.Click += new System.EventHandler(this.planilhasEscalasDeViagensCarrosToolStripMenuItem_Click);
             // 
+            // simularEscalasDeViagensToolStripMenuItem
+            // 
+            this.simularEscalasDeViagensToolStripMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(128)))));
+            this.simularEscalasDeViagensToolStripMenuItem.Image = global::Trafego.Properties.Resources.DATAGRID;
+            this.simularEscalasDeViagensToolStripMenuItem.Name = "simularEscalasDeViagensToolStripMenuItem";
+            this.simularEscalasDeViagensToolStripMenuItem.Size = new System.Drawing.Size(289, 22);
+            this.simularEscalasDeViagensToolStripMenuItem.Text = "Simular Escalas de Viagens.";
+            this.simularEscalasDeViagensToolStripMenuItem.Click += new System.EventHandler(this.simularEscalasDeViagensToolStripMenuItem_Click);
+            // 
             // calculoPlanilhaFrotaOperanteToolStripMenuItem
             // 
             this.calculoPlanilhaFrotaOperanteToolStripMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(128)))));
@@ -419,6 +433,7 @@ namespace Trafego.Interface
             this.funçõesToolStripMenuItem,
             this.emailsOcorrênciasToolStripMenuItem,
             this.pontosDeParadaToolStripMenuItem});
+            this.cadastrosToolStripMenuItem.Enabled = false;
             this.cadastrosToolStripMenuItem.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Bold);
             this.cadastrosToolStripMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(128)))));
             this.cadastrosToolStripMenuItem.Image = global::Trafego.Properties.Resources._57;
@@ -521,6 +536,7 @@ namespace Trafego.Interface
             this.relatóriosUsoDePlataformasToolStripMenuItem,
             this.toolStripSeparator5,
             this.movimentoOperacionalToolStripMenuItem});
+            this.relatóriosToolStripMenuItem.Enabled = false;
             this.relatóriosToolStripMenuItem.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Bold);
             this.relatóriosToolStripMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(128)))));
             this.relatóriosToolStripMenuItem.Image = global::Trafego.Properties.Resources._57;
@@ -618,7 +634,9 @@ namespace Trafego.Interface
             this.toolStripSeparator3,
             this.acompanhamentoDiárioToolStripMenuItem,
             this.escalasPlanilhasDiaOperacionalToolStripMenuItem1,
-            this.mapasItineráriosToolStripMenuItem});
+            this.mapasItineráriosToolStripMenuItem,
+            this.mapasCarrosToolStripMenuItem});
+            this.controladoresToolStripMenuItem.Enabled = false;
             this.controladoresToolStripMenuItem.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Bold);
             this.controladoresToolStripMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(128)))));
             this.controladoresToolStripMenuItem.Image = global::Trafego.Properties.Resources._57;
@@ -670,6 +688,15 @@ namespace Trafego.Interface
             this.mapasItineráriosToolStripMenuItem.Text = "Mapas Itinerários.";
             this.mapasItineráriosToolStripMenuItem.Click += new System.EventHandler(this.mapasItineráriosToolStripMenuItem_Click);
             // 
+            // mapasCarrosToolStripMenuItem
+            // 
+            this.mapasCarrosToolStripMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(128)))));
+            this.mapasCarrosToolStripMenuItem.Image = global::Trafego.Properties.Resources._12;
+            this.mapasCarrosToolStripMenuItem.Name = "mapasCarrosToolStripMenuItem";
+            this.mapasCarrosToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.mapasCarrosToolStripMenuItem.Text = "Mapas Carros.";
+            this.mapasCarrosToolStripMenuItem.Click += new System.EventHandler(this.mapasCarrosToolStripMenuItem_Click);
+            // 
             // ferramentasToolStripMenuItem
             // 
             this.ferramentasToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -680,6 +707,7 @@ namespace Trafego.Interface
             this.conexãoBancoDeDadosToolStripMenuItem,
             this.toolStripSeparator13,
             this.acompanhamentoPúblicoToolStripMenuItem,
+            this.testeAPPJsonToolStripMenuItem,
             this.toolStripSeparator8,
             this.procurarAtualizaçãoToolStripMenuItem,
             this.toolStripSeparator12,
@@ -715,6 +743,7 @@ namespace Trafego.Interface
             this.alterarSenhaToolStripMenuItem.Size = new System.Drawing.Size(219, 22);
             this.alterarSenhaToolStripMenuItem.Text = "Alterar senha.";
             this.alterarSenhaToolStripMenuItem.Click += new System.EventHandler(this.alterarSenhaToolStripMenuItem_Click);
+            this.alterarSenhaToolStripMenuItem.Enabled = false;
             // 
             // toolStripSeparator2
             // 
@@ -729,6 +758,7 @@ namespace Trafego.Interface
             this.cadastroDeUsuáriosToolStripMenuItem.Size = new System.Drawing.Size(219, 22);
             this.cadastroDeUsuáriosToolStripMenuItem.Text = "Cadastro de usuários.";
             this.cadastroDeUsuáriosToolStripMenuItem.Click += new System.EventHandler(this.cadastroDeUsuáriosToolStripMenuItem_Click);
+            this.cadastroDeUsuáriosToolStripMenuItem.Enabled = false;
             // 
             // conexãoBancoDeDadosToolStripMenuItem
             // 
@@ -738,6 +768,7 @@ namespace Trafego.Interface
             this.conexãoBancoDeDadosToolStripMenuItem.Size = new System.Drawing.Size(219, 22);
             this.conexãoBancoDeDadosToolStripMenuItem.Text = "Conexão Banco de Dados.";
             this.conexãoBancoDeDadosToolStripMenuItem.Click += new System.EventHandler(this.conexãoBancoDeDadosToolStripMenuItem_Click);
+            this.conexãoBancoDeDadosToolStripMenuItem.Enabled = false;
             // 
             // toolStripSeparator13
             // 
@@ -752,6 +783,15 @@ namespace Trafego.Interface
             this.acompanhamentoPúblicoToolStripMenuItem.Size = new System.Drawing.Size(219, 22);
             this.acompanhamentoPúblicoToolStripMenuItem.Text = "Acompanhamento Público";
             this.acompanhamentoPúblicoToolStripMenuItem.Click += new System.EventHandler(this.acompanhamentoPúblicoToolStripMenuItem_Click);
+            // 
+            // testeAPPJsonToolStripMenuItem
+            // 
+            this.testeAPPJsonToolStripMenuItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(128)))));
+            this.testeAPPJsonToolStripMenuItem.Image = global::Trafego.Properties.Resources.visor6;
+            this.testeAPPJsonToolStripMenuItem.Name = "testeAPPJsonToolStripMenuItem";
+            this.testeAPPJsonToolStripMenuItem.Size = new System.Drawing.Size(219, 22);
+            this.testeAPPJsonToolStripMenuItem.Text = "Teste APP Json.";
+            this.testeAPPJsonToolStripMenuItem.Click += new System.EventHandler(this.testeAPPJsonToolStripMenuItem_Click);
             // 
             // googleMapsToolStripMenuItem
             // 
@@ -901,6 +941,7 @@ namespace Trafego.Interface
             this.btnAcompanha.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.btnAcompanha.UseVisualStyleBackColor = true;
             this.btnAcompanha.Click += new System.EventHandler(this.btnAcompanha_Click);
+            this.btnAcompanha.Enabled = false;
             // 
             // btnProgramacao
             // 
@@ -917,6 +958,7 @@ namespace Trafego.Interface
             this.btnProgramacao.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.btnProgramacao.UseVisualStyleBackColor = true;
             this.btnProgramacao.Click += new System.EventHandler(this.btnProgramacao_Click);
+            this.btnProgramacao.Enabled = false;
             // 
             // btnEscalas
             // 
@@ -933,6 +975,7 @@ namespace Trafego.Interface
             this.btnEscalas.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.btnEscalas.UseVisualStyleBackColor = true;
             this.btnEscalas.Click += new System.EventHandler(this.btnEscalas_Click);
+            this.btnEscalas.Enabled = false;
             // 
             // btnLogin
             // 
@@ -1047,10 +1090,12 @@ namespace Trafego.Interface
         private System.Windows.Forms.ToolStripMenuItem tiposPontosToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem bairrosPontosToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem planilhasEscalasDeViagensCarrosToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem simularEscalasDeViagensToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem itineráriosNomesToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
         private System.Windows.Forms.ToolStripMenuItem relatóriosSubstituiçãoDeCarrosToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem mapasItineráriosToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem mapasCarrosToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem relatóriosCarrosMotoristasOperacionaisToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem empresasToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem escalasDeViagensMotoristasECarrosToolStripMenuItem;
@@ -1079,6 +1124,7 @@ namespace Trafego.Interface
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator12;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator13;
         private System.Windows.Forms.ToolStripMenuItem acompanhamentoPúblicoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem testeAPPJsonToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem excelToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator14;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator15;

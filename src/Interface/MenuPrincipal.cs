@@ -26,7 +26,7 @@ namespace Trafego.Interface
             #endregion
 
             #region CARREGAR DADOS DA CONEXAO COM O BANCO
-            int local = 2;
+            int local = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["local"]);
 
             if (local == 1)
             {
