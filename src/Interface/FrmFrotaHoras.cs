@@ -61,19 +61,6 @@ namespace Trafego.Interface
             }
         }
 
-        /// <summary>"HH:mm" as minutes; "" is 0.</summary>
-        internal static int minutos(string hora)
-        {
-            string[] partes = (hora ?? "").Trim().Split(':');
-            int horas = 0, mins = 0;
-            int.TryParse(partes[0], out horas);
-            if (partes.Length > 1)
-            {
-                int.TryParse(partes[1], out mins);
-            }
-            return horas * 60 + mins;
-        }
-
         /// <summary>
         /// The cars in operation during the hour hora (hours past midnight go on from 24). Each
         /// trip is {car, departure, arrival}; an arrival before its departure ran past midnight.
@@ -82,8 +69,8 @@ namespace Trafego.Interface
         {
             return viagens.Where(v =>
             {
-                int saida = minutos(v[1]);
-                int chegada = minutos(v[2]);
+                int saida = Validacoes.minutos(v[1]);
+                int chegada = Validacoes.minutos(v[2]);
                 if (chegada < saida)
                 {
                     chegada += 24 * 60;
@@ -121,7 +108,7 @@ namespace Trafego.Interface
             // A trip with no car of its own stands for its schedule's car.
             List<string[]> viagens = lista.Select(v => new string[] { v.carro != "" ? v.carro : "escala " + v.wescala.Trim(), v.hora_saida, v.hora_volta }).ToList();
             int pico = 0;
-            for (int hora = minutos(inicio) / 60; hora <= minutos(fim) / 60; hora++)
+            for (int hora = Validacoes.minutos(inicio) / 60; hora <= Validacoes.minutos(fim) / 60; hora++)
             {
                 int carros = carrosNaHora(viagens, hora);
                 pico = Math.Max(pico, carros);

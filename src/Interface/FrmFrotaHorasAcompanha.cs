@@ -71,7 +71,7 @@ namespace Trafego.Interface
                 string inicio = acompanhamento.HoraInicial(idEmpresa, data);
                 string fim = acompanhamento.HoraFinal(idEmpresa, data);
                 List<string[]> viagens = dia.Select(a => new string[] { a.carro.Trim(), a.hora_saida, a.hora_volta }).ToList();
-                for (int hora = FrmFrotaHoras.minutos(inicio) / 60; hora <= FrmFrotaHoras.minutos(fim) / 60; hora++)
+                for (int hora = Validacoes.minutos(inicio) / 60; hora <= Validacoes.minutos(fim) / 60; hora++)
                 {
                     int carros = FrmFrotaHoras.carrosNaHora(viagens, hora);
                     pico = Math.Max(pico, carros);

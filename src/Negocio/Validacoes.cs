@@ -53,7 +53,8 @@ namespace Trafego.Negocio
             return (int)Math.Round(valorDouble(valor), MidpointRounding.AwayFromZero);
         }
 
-        static int minutos(string hora)
+        /// <summary>"HH:mm" as minutes; an empty text is 0.</summary>
+        internal static int minutos(string hora)
         {
             if (string.IsNullOrWhiteSpace(hora)) return 0;
             string[] partes = hora.Trim().Split(':');
