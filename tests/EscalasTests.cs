@@ -219,6 +219,16 @@ namespace Trafego.Tests
         }
 
         [Fact]
+        public void CarrosDasEscalasDoTipoEDiaListados()
+        {
+            Dados();
+            Escala("JOAO");
+            List<Escalas> carros = null;
+            Assert.Empty(Tela.Responder(() => carros = new Escalas().listarCarrosEscala(1, 2)));
+            Assert.Equal(new[] { "101" }, carros.Select(e => e.carro));
+        }
+
+        [Fact]
         public void PlanilhaDasViagensDoMotoristaSalvaEmXls()
         {
             Dados();

@@ -1116,7 +1116,7 @@ namespace Trafego.Entidades
         {
             List<Escalas> listaEscalas = new List<Escalas>();
             StringBuilder sqlCmd = new StringBuilder();
-            sqlCmd.Append("select distinct e.carro_escala from public.escalas e");
+            sqlCmd.Append("select distinct e.carro from public.escalas e");
             sqlCmd.Append(" where trim(e.carro) > '0' and e.id_tipo =" + tipo + " and e.dia=" + dia);
             sqlCmd.Append(" order by e.carro");
 
