@@ -149,6 +149,17 @@ namespace Trafego.Tests
         }
 
         [Fact]
+        public void MovimentoResumidoTomaACategoriaDosCarrosDaEmpresaDoTipo()
+        {
+            Escalas();
+            Banco.Limpar("movimento");
+            Banco.Executar("insert into public.carros (carro, categoria, empresa, inativo) values ('501', 'ARTICULADO', 2, 0)");
+            Banco.Executar("insert into public.movimento (id_tipo, id_escala, escala, data, carro, kms, passageiros) values (4, 4, 'X01', '2026-03-02', '501', 90, 70)");
+            Movimento resumo = new Movimento().listarHistoricoResumido(" where m.id_tipo = 4", 2).Single();
+            Assert.Equal("ARTICULADO | 90 | 70", resumo.carroTipo + " | " + resumo.kms + " | " + resumo.passageiros);
+        }
+
+        [Fact]
         public void PlanilhaOperacionalAbreAsPlanilhasDoTipoNoPeriodo()
         {
             Escalas();

@@ -1173,13 +1173,14 @@ namespace Trafego.Entidades
             List<Movimento> lista = new List<Movimento>();
             StringBuilder sql = new StringBuilder();
             sql.Append("select c.categoria, sum(m.kms) as kms, sum(m.kms_programados) as kms_programados, sum(m.passageiros) as passageiros");
-            sql.Append(" from public.movimento m left join public.carros c on m.carro = c.carro and c.empresa = 1" + condicao + " group by c.categoria");
+            sql.Append(" from public.movimento m left join public.carros c on m.carro = c.carro and c.empresa = @tipo" + condicao + " group by c.categoria");
 
             try
             {
                 conexao.Conectar();
 
                 NpgsqlCommand cmd = new NpgsqlCommand(sql.ToString(), conexao.c);
+                cmd.Parameters.AddWithValue("@tipo", tipo);
                 NpgsqlDataReader dr = cmd.ExecuteReader();
 
                 while (dr.Read())
