@@ -512,7 +512,7 @@ namespace Trafego.Entidades
         public int escalaExistente(Movimento movimento)
         {
             string sql = "select id, boletim";
-            sql += " from public.movimento where data = '"+ movimento.data + "'";
+            sql += " from public.movimento where data = cast(@data as date)";
             sql += " and id_escala = " + movimento.id_escala;
             sql += " and id_tipo = " + movimento.id_tipo;
 
@@ -521,6 +521,7 @@ namespace Trafego.Entidades
                 conexao.Conectar();
 
                 NpgsqlCommand cmd = new NpgsqlCommand(sql, conexao.c);
+                cmd.Parameters.AddWithValue("@data", movimento.data);
                 NpgsqlDataReader dr = cmd.ExecuteReader();
                 int total = 0;
 
@@ -1357,7 +1358,7 @@ namespace Trafego.Entidades
             List<Movimento> lista = new List<Movimento>();
             StringBuilder sql = new StringBuilder();
             sql.Append("select data, sum(kms) as kms");
-            sql.Append(" from public.movimento where id_escala = "+ idEscala +" and data < '"+data+"'");
+            sql.Append(" from public.movimento where id_escala = "+ idEscala +" and data < cast(@data as date)");
             sql.Append(" group by data order by data desc limit 5");
 
             try
@@ -1365,6 +1366,7 @@ namespace Trafego.Entidades
                 conexao.Conectar();
 
                 NpgsqlCommand cmd = new NpgsqlCommand(sql.ToString(), conexao.c);
+                cmd.Parameters.AddWithValue("@data", data);
                 NpgsqlDataReader dr = cmd.ExecuteReader();
 
                 while (dr.Read())

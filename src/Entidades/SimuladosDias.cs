@@ -158,12 +158,13 @@ namespace Trafego.Entidades
 
         public bool verificarDia(DateTime data, int tipo, int dia)
         {
-            string SQL = "SELECT count(id) as conta from public.simulados_dias where data='" + data + "' and id_tipo=" + tipo + " and dia=" + dia;
+            string SQL = "SELECT count(id) as conta from public.simulados_dias where data=cast(@data as date) and id_tipo=" + tipo + " and dia=" + dia;
             try
             {
                 conexao.Desconectar();
                 conexao.Conectar();
                 NpgsqlCommand cmd = new NpgsqlCommand(SQL, conexao.c);
+                cmd.Parameters.AddWithValue("@data", data);
                 NpgsqlDataReader dr = cmd.ExecuteReader();
 
                 int total = 0;
