@@ -1032,7 +1032,7 @@ namespace Trafego.Entidades
 
                     /*LISTA DE DIAS ANTERIORES*/
                     List<Movimento> listaAnteriores = new List<Movimento>();
-                    listaAnteriores = movimento.listarDiasAnteriores(movimento.data, movimento.id_escala);
+                    listaAnteriores = movimento.listarDiasAnteriores(movimento.data, movimento.id_escala) ?? listaAnteriores;
                     int i = 0;
                     foreach (Movimento item in listaAnteriores)
                     {
@@ -1305,7 +1305,7 @@ namespace Trafego.Entidades
 
                     /*LISTA DE DIAS ANTERIORES*/
                     List<Movimento> listaAnteriores = new List<Movimento>();
-                    listaAnteriores = movimento.listarDiasAnteriores(movimento.data, movimento.id_escala);
+                    listaAnteriores = movimento.listarDiasAnteriores(movimento.data, movimento.id_escala) ?? listaAnteriores;
                     int i = 0;
                     foreach (Movimento item in listaAnteriores)
                     {
