@@ -104,6 +104,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException ex)
             {
+                conexao.Desconectar();
                 MessageBox.Show(ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }

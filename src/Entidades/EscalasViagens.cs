@@ -94,6 +94,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show(erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -130,6 +131,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show(erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -161,6 +163,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql + Environment.NewLine + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return "";
             }
@@ -184,6 +187,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql + " - " + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -207,6 +211,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql + " - " + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -235,6 +240,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql + " - " + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -259,6 +265,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql + " - " + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -280,6 +287,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show("ERRO!" + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -301,6 +309,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show("ERRO!" + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -395,6 +404,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show(erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
@@ -516,6 +526,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show(erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
@@ -550,6 +561,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql + Environment.NewLine + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return 0;
             }
@@ -584,6 +596,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql + Environment.NewLine + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return "00:00";
             }
@@ -618,6 +631,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql + Environment.NewLine + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return "00:00";
             }
@@ -653,6 +667,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql + " - " + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return 0;
             }
@@ -682,6 +697,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show(erro.Message, "Informação de Erro.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return total;
             }
@@ -862,6 +878,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql + " - " + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
@@ -893,6 +910,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show("DATATABLE String: " + sql + " - " + erro.Message, "Informação de Erro.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
@@ -916,6 +934,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show("DATATABLE String: " + sql + " - " + erro.Message, "Informação de Erro.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
@@ -1083,6 +1102,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql + " - " + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
@@ -1123,6 +1143,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql + " - " + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
@@ -1204,6 +1225,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql + " - " + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
@@ -1315,6 +1337,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql + " - " + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
@@ -1448,6 +1471,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException erro)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql + " - " + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }

@@ -76,7 +76,7 @@ namespace Trafego.Entidades
 
                 return true;
             }
-            catch (NpgsqlException ex) { MessageBox.Show("String: " + SQL.ToString() + Environment.NewLine + "ERRO: " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);  return false; }
+            catch (NpgsqlException ex) { conexao.Desconectar(); MessageBox.Show("String: " + SQL.ToString() + Environment.NewLine + "ERRO: " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);  return false; }
         }
         public bool atualizar(Simulados simulado)
         {
@@ -136,7 +136,7 @@ namespace Trafego.Entidades
 
                 return true;
             }
-            catch (NpgsqlException ex) { MessageBox.Show("String: " + SQL.ToString() + Environment.NewLine + "ERRO: " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);  return false; }
+            catch (NpgsqlException ex) { conexao.Desconectar(); MessageBox.Show("String: " + SQL.ToString() + Environment.NewLine + "ERRO: " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);  return false; }
         }
         public bool excluir(string condicao)
         {

@@ -46,7 +46,7 @@ namespace Trafego.Entidades
 
                 return true;
             }
-            catch (NpgsqlException ex) { MessageBox.Show("String: " + SQL.ToString() + Environment.NewLine + "ERRO: " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);  return false; }
+            catch (NpgsqlException ex) { conexao.Desconectar(); MessageBox.Show("String: " + SQL.ToString() + Environment.NewLine + "ERRO: " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);  return false; }
         }
         public bool excluir(string condicao)
         {
@@ -64,7 +64,7 @@ namespace Trafego.Entidades
 
                 return true;
             }
-            catch (NpgsqlException ex) { MessageBox.Show("String: " + SQL.ToString() + Environment.NewLine + "ERRO: " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);  return false; }
+            catch (NpgsqlException ex) { conexao.Desconectar(); MessageBox.Show("String: " + SQL.ToString() + Environment.NewLine + "ERRO: " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);  return false; }
         }
 
         public SimuladosDias carregar(int id)
@@ -93,7 +93,7 @@ namespace Trafego.Entidades
 
                 return simuladoDia;
             }
-            catch (NpgsqlException ex) { MessageBox.Show("String: " + SQL.ToString() + Environment.NewLine + "ERRO: " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error); return null; }
+            catch (NpgsqlException ex) { conexao.Desconectar(); MessageBox.Show("String: " + SQL.ToString() + Environment.NewLine + "ERRO: " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error); return null; }
         }
         public List<SimuladosDias> listar(string condicao, string order)
         {
@@ -123,7 +123,7 @@ namespace Trafego.Entidades
 
                 return lista;
             }
-            catch (NpgsqlException ex) { MessageBox.Show("String: " + SQL.ToString() + Environment.NewLine + "ERRO: " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error); return null; }
+            catch (NpgsqlException ex) { conexao.Desconectar(); MessageBox.Show("String: " + SQL.ToString() + Environment.NewLine + "ERRO: " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error); return null; }
         }
         public DataTable listarTable(string sequencia, string condicao)
         {
