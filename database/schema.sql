@@ -13,7 +13,7 @@
 SET client_encoding = 'UTF8';
 
 -- Some given SQL concatenates a DateTime as text, which under pt-BR gives 'dd/MM/yyyy HH:mm:ss'
--- (Funcionarios.incluir/atualizar, Movimento.escalaExistente/listarDiasAnteriores,
+-- (Movimento.escalaExistente/listarDiasAnteriores,
 -- SimuladosDias.verificarDia). Day-first input needs DateStyle DMY;
 -- 'yyyy-MM-dd' literals read the same either way. Applies to later sessions of this database.
 DO $$

@@ -1,5 +1,8 @@
+using System;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using GMap.NET;
 using GMap.NET.WindowsForms;
@@ -83,6 +86,40 @@ namespace Trafego.Tests
                 var mensagens = Tela.Responder(() => Tela.Campo<Button>(form, "btnExcluir").PerformClick(), DialogResult.Yes);
                 Assert.Equal(new[] { "Confirma exclusão de JOÃO DA SILVA?", "ERRO! Motorista em uso nas Escalas de Viagens." }, mensagens);
                 Assert.Equal(1L, Banco.Valor("select count(*) from public.funcionarios"));
+            }
+        }
+
+        [Fact]
+        public void FuncionarioGravadoEAlteradoComSuasDatasNumaMaquinaDeOutroFormato()
+        {
+            Banco.Limpar("empresas", "funcoes", "funcionarios");
+            Banco.Executar("insert into public.empresas (nome) values ('VIAÇÃO TESTE')");
+            Banco.Executar("insert into public.funcoes (funcao, trafego) values ('MOTORISTA', 1)");
+            // Month first on the machine, day first in the database's DateStyle.
+            CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                using (var form = new FrmFuncionarios(1))
+                {
+                    form.Show();
+                    Button gravar = Tela.Campo<Button>(form, "btnGravar");
+                    Tela.Campo<TextBox>(form, "txtNome").Text = "JOÃO DA SILVA";
+                    Tela.Campo<TextBox>(form, "txtNomeEscala").Text = "JOÃO";
+                    Tela.Campo<DateTimePicker>(form, "dtpAdmissao").Value = new DateTime(2015, 2, 3);
+                    Assert.Equal(new[] { "OK! Funcionário JOÃO DA SILVA gravado com sucesso!" }, Tela.Responder(() => gravar.PerformClick()));
+                    Assert.Equal("2015-02-03", Texto("select admissao::text from public.funcionarios"));
+
+                    Tela.Campo<DataGridView>(form, "dgvFuncionarios").Rows[0].Selected = true;
+                    Tela.Campo<CheckBox>(form, "chkInativo").Checked = true;
+                    Tela.Campo<DateTimePicker>(form, "dtpInativo").Value = new DateTime(2020, 7, 13);
+                    Assert.Equal(new[] { "OK! Funcionário JOÃO DA SILVA gravado com sucesso!" }, Tela.Responder(() => gravar.PerformClick()));
+                    Assert.Equal("2015-02-03 1 2020-07-13", Texto("select admissao || ' ' || inativo || ' ' || inativo_data from public.funcionarios"));
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = cultura;
             }
         }
 

@@ -44,9 +44,9 @@ namespace Trafego.Entidades
             string sql = "insert into public.funcionarios (";
             sql = sql + "id_funcao, nome, admissao, inativo, empresa, matricula, log, nome_escala, inativo_data, trabalho, cpf, email, senha";
             sql = sql + ") values (";
-            sql = sql + funcionario.id_funcao + ",@nome,'" + funcionario.admissao + "'";
+            sql = sql + funcionario.id_funcao + ",@nome,@admissao";
             sql = sql + "," + funcionario.inativo + "," + funcionario.empresa + ",@matricula";
-            sql = sql + ",@log,@nome_escala,'" + funcionario.inativo_data + "',@trabalho";
+            sql = sql + ",@log,@nome_escala,@inativo_data,@trabalho";
             sql = sql + ",@cpf,@email,@senha";
             sql = sql + ")";
             try
@@ -61,6 +61,8 @@ namespace Trafego.Entidades
                 cmd.Parameters.AddWithValue("@cpf", funcionario.cpf ?? "");
                 cmd.Parameters.AddWithValue("@email", funcionario.email ?? "");
                 cmd.Parameters.AddWithValue("@senha", funcionario.senha ?? "");
+                cmd.Parameters.AddWithValue("@admissao", NpgsqlTypes.NpgsqlDbType.Date, funcionario.admissao);
+                cmd.Parameters.AddWithValue("@inativo_data", NpgsqlTypes.NpgsqlDbType.Date, funcionario.inativo_data);
                 cmd.Connection = conexao.c;
                 cmd.CommandText = sql;
                 cmd.ExecuteNonQuery();
@@ -76,14 +78,14 @@ namespace Trafego.Entidades
         {
             string sql = "update public.funcionarios set";
             sql = sql + " nome = @nome";
-            sql = sql + ", admissao = '" + funcionario.admissao + "'";
+            sql = sql + ", admissao = @admissao";
             sql = sql + ", matricula = @matricula";
             sql = sql + ", inativo = " + funcionario.inativo;
             sql = sql + ", id_funcao = " + funcionario.id_funcao;
             sql = sql + ", empresa = " + funcionario.empresa;
             sql = sql + ", log = @log";
             sql = sql + ", nome_escala = @nome_escala";
-            sql = sql + ", inativo_data = '" + funcionario.inativo_data + "'";
+            sql = sql + ", inativo_data = @inativo_data";
             sql = sql + ", trabalho = @trabalho";
             sql = sql + ", cpf = @cpf";
             sql = sql + ", email = @email";
@@ -101,6 +103,8 @@ namespace Trafego.Entidades
                 cmd.Parameters.AddWithValue("@cpf", funcionario.cpf ?? "");
                 cmd.Parameters.AddWithValue("@email", funcionario.email ?? "");
                 cmd.Parameters.AddWithValue("@senha", funcionario.senha ?? "");
+                cmd.Parameters.AddWithValue("@admissao", NpgsqlTypes.NpgsqlDbType.Date, funcionario.admissao);
+                cmd.Parameters.AddWithValue("@inativo_data", NpgsqlTypes.NpgsqlDbType.Date, funcionario.inativo_data);
                 cmd.Connection = conexao.c;
                 cmd.CommandText = sql;
                 cmd.ExecuteNonQuery();
