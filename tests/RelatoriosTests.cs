@@ -182,6 +182,8 @@ namespace Trafego.Tests
                 Assert.Equal(new[] { "101", "102" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value).ToArray());
                 Assert.Equal("101 | 5 | 33,00 | 3,00 | 36,00 | 06:00 | 10:30 | 04:30 | 00:55 | 03:35", Linhas(grid)[0]);
 
+                // JOAO also drives car 104 on weekdays: he is still listed once.
+                Banco.Executar("insert into public.escalas (id, id_tipo, dia, escala, carro, id_motorista) values (5, 3, 2, 'E05', '104', 1)");
                 Tela.Campo<CheckBox>(form, "chkCompleto").Checked = false;
                 Tela.Campo<RadioButton>(form, "rbtMotoristas").Checked = true;
                 Clicar(form, "btnListar");

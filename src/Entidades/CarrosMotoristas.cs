@@ -37,7 +37,7 @@ namespace Trafego.Entidades
             }
             else
             {
-                sql.Append("select distinct e.id_motorista, f.nome, h.funcao, e.carro_escala");
+                sql.Append("select distinct e.id_motorista, f.nome, h.funcao");
                 sql.Append(" from public.escalas e");
                 sql.Append(" left join public.funcionarios f on e.id_motorista = f.id");
                 sql.Append(" left join public.funcoes h on f.id_funcao = h.id");
