@@ -101,7 +101,7 @@ namespace Trafego.Entidades
             sql.Append(", logs = @logs");
             sql.Append(", relato = @relato");
             sql.Append(", notificar_email = @notificar_email");
-            sql.Append(" where id = " + id);
+            sql.Append(" where id = " + ocorrencias.id);
 
             try
             {
