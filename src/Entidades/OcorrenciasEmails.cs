@@ -51,6 +51,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException ex)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -87,6 +88,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException ex)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -95,7 +97,7 @@ namespace Trafego.Entidades
         public OcorrenciasEmails carregar(int id)
         {
             string sql = "select id, empresa, nome, funcao, email";
-            sql += ", CASE empresa when 1 then 'VALRALOR' when 2 then 'SOLMENIX' when 3 then 'ZENRETRO' end as nomeempresa";
+            sql += ", CASE empresa when 1 then 'VALRALOR' when 2 then 'SOLMENIX' when 3 then 'ZENRETRO' when 4 then 'SUPORTE' end as nomeempresa";
             sql += " from public.ocorrencias_emails where id = @id";
 
             try
@@ -152,6 +154,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException ex)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
