@@ -48,12 +48,13 @@ namespace Trafego.Entidades
                 comm.Parameters.AddWithValue("@data_final_fiscal", aviso.dataFinalFiscal);
                 comm.Connection = conexao.c;
                 comm.CommandText = sql;
-                // If this throws, Desconectar is never reached and the connection stays open.
+                // If this throws, the catch closes the connection.
                 comm.ExecuteNonQuery();
                 conexao.Desconectar();
             }
             catch (NpgsqlException a)
             {
+                conexao.Desconectar();
                 MessageBox.Show("TRIAR - String: " + sql + " - " + a.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -87,6 +88,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException oe)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql + oe.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // Null is returned only on a database error, after the message has been shown, so
                 // callers must check for it.

@@ -98,6 +98,7 @@ namespace Trafego.Entidades
             }
             catch (Npgsql.NpgsqlException ex)
             {
+                conexao.Desconectar();
                 System.Windows.Forms.MessageBox.Show("String: " + sql + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -166,6 +167,7 @@ namespace Trafego.Entidades
             }
             catch (Npgsql.NpgsqlException ex)
             {
+                conexao.Desconectar();
                 System.Windows.Forms.MessageBox.Show("String: " + sql + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -282,6 +284,7 @@ namespace Trafego.Entidades
             }
             catch (Npgsql.NpgsqlException ex)
             {
+                conexao.Desconectar();
                 MessageBox.Show(ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }

@@ -40,6 +40,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException e)
             {
+                conexao.Desconectar();
                 MessageBox.Show(e.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -60,6 +61,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException e)
             {
+                conexao.Desconectar();
                 // Unlike the other methods, this message is prefixed with "ERRO!".
                 MessageBox.Show("ERRO!"+e.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -103,6 +105,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException e)
             {
+                conexao.Desconectar();
                 MessageBox.Show(e.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // Callers get null, not an empty list, when the query fails, and must check for
                 // it.

@@ -45,6 +45,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException err)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql.ToString() + Environment.NewLine + err.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
