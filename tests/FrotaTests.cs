@@ -134,6 +134,7 @@ namespace Trafego.Tests
         public void VersaoAtivadaDesativaAOutraEPontoClicadoEntraNoTrajeto()
         {
             Banco.Limpar("tipos", "itinerarios", "mapas_versoes", "mapas_coordenadas", "pontos");
+            Assert.Equal(1, new MapasVersoes().getProximoId());
             Banco.Executar("insert into public.tipos (id, tipo, ativo, empresa) values (1, 'LINHAS', 1, 1)");
             Banco.Executar("insert into public.itinerarios (id, id_tipo, id_nome, nome, local_saida, local_chegada) values (1, 1, 1, 'CENTRO', 'TERMINAL', 'JARDIM')");
             Banco.Executar("insert into public.mapas_versoes (id_itinerario, versao, ativo) values (1, 'V1', 1), (1, 'V2', 0)");

@@ -427,7 +427,7 @@ namespace Trafego.Entidades
                 int id = 0;
                 while (dr.Read())
                 {
-                    id = Convert.ToInt32(dr["id"]) + 1;
+                    id = dr["id"] == DBNull.Value ? 1 : Convert.ToInt32(dr["id"]) + 1;
                 }
                 conexao.Desconectar();
                 return id;
