@@ -128,6 +128,10 @@ namespace Trafego.Tests
                 Assert.Equal(new[] { "OK! Ponto 3 gravado com sucesso!" }, Tela.Responder(() => Tela.Campo<Button>(form, "btnGravar").PerformClick()));
                 Assert.Equal("-22.9065 -47.0590", Texto("select round(lat::numeric, 4) || ' ' || round(lon::numeric, 4) from public.pontos where id = 3"));
             }
+
+            // A stop brought in with its Dataprom code is found again by that code.
+            Pontos importado = new Pontos { id = 4, data = new System.DateTime(2026, 1, 1), endereco = "RUA NOVA", lat = -22.9, lon = -47.06, id_dataprom = 77 };
+            Assert.True(importado.incluir(importado) && importado.existeIdDataprom(77));
         }
 
         [Fact]

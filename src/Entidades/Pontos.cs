@@ -25,9 +25,9 @@ namespace Trafego.Entidades
         {
             StringBuilder sql = new StringBuilder();
             sql.Append("insert into public.pontos (");
-            sql.Append("id, data, endereco, lat, lon");
+            sql.Append("id, data, endereco, lat, lon, id_dataprom");
             sql.Append(") values (");
-            sql.Append("@id, @data, @endereco,@lat, @lon");
+            sql.Append("@id, @data, @endereco,@lat, @lon, @id_dataprom");
             sql.Append(")");
 
             try
@@ -40,6 +40,7 @@ namespace Trafego.Entidades
                 comando.Parameters.AddWithValue("@endereco", ponto.endereco);
                 comando.Parameters.AddWithValue("@lat", ponto.lat);
                 comando.Parameters.AddWithValue("@lon", ponto.lon);
+                comando.Parameters.AddWithValue("@id_dataprom", ponto.id_dataprom);
                 comando.Connection = conexao.c;
                 comando.CommandText = sql.ToString();
                 comando.ExecuteNonQuery();
