@@ -41,9 +41,9 @@ namespace Trafego.Entidades
 
             try
             {
-                strEnd = node.SelectSingleNode("address_component[2]/long_name").InnerText;
-                strNum = node.SelectSingleNode("address_component[1]/long_name").InnerText;
-                strBairro = node.SelectSingleNode("address_component[3]/long_name").InnerText;
+                strEnd = node.SelectSingleNode("address_component[type='route']/long_name")?.InnerText ?? "";
+                strNum = node.SelectSingleNode("address_component[type='street_number']/long_name")?.InnerText ?? "";
+                strBairro = node.SelectSingleNode("address_component[type='sublocality']/long_name")?.InnerText ?? "";
             }
             catch
             {
