@@ -350,6 +350,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException ex)
             {
+                conexao.Desconectar();
                 MessageBox.Show(ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return null;
             }

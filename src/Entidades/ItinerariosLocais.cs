@@ -36,6 +36,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException ex)
             {
+                conexao.Desconectar();
                 MessageBox.Show(ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -66,6 +67,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException ex)
             {
+                conexao.Desconectar();
                 MessageBox.Show(ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -90,6 +92,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException ex)
             {
+                conexao.Desconectar();
                 MessageBox.Show("ERRO!" + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -124,6 +127,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException ex)
             {
+                conexao.Desconectar();
                 MessageBox.Show(ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }

@@ -58,6 +58,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException ex)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -102,6 +103,7 @@ namespace Trafego.Entidades
             }
             catch (NpgsqlException ex)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }

@@ -131,6 +131,7 @@ namespace Trafego.Entidades
             }
             catch (Npgsql.NpgsqlException ex)
             {
+                conexao.Desconectar();
                 MessageBox.Show("ERRO! String: " + sql.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -387,6 +388,7 @@ namespace Trafego.Entidades
             }
             catch (Npgsql.NpgsqlException ex)
             {
+                conexao.Desconectar();
                 MessageBox.Show("ERRO! String: " + sql.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }

@@ -49,6 +49,7 @@ namespace Trafego.Entidades
             }
             catch (Npgsql.NpgsqlException ex)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }

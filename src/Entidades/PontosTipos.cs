@@ -38,6 +38,7 @@ namespace Trafego.Entidades
             }
             catch (Npgsql.NpgsqlException ex)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
@@ -66,6 +67,7 @@ namespace Trafego.Entidades
             }
             catch (Npgsql.NpgsqlException ex)
             {
+                conexao.Desconectar();
                 MessageBox.Show("String: " + sql.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
