@@ -165,12 +165,17 @@ namespace Trafego.Tests
                 Assert.Equal(new[] { "OK! Ponto 3 gravado com sucesso!" }, Tela.Responder(() => Tela.Campo<Button>(form, "btnGravar").PerformClick()));
                 Assert.Equal("-22.9065 -47.0590", Texto("select round(lat::numeric, 4) || ' ' || round(lon::numeric, 4) from public.pontos where id = 3"));
             }
+
+            // A stop brought in with its Dataprom code is found again by that code.
+            Pontos importado = new Pontos { id = 4, data = new System.DateTime(2026, 1, 1), endereco = "RUA NOVA", lat = -22.9, lon = -47.06, id_dataprom = 77 };
+            Assert.True(importado.incluir(importado) && importado.existeIdDataprom(77));
         }
 
         [Fact]
         public void VersaoAtivadaDesativaAOutraEPontoClicadoEntraNoTrajeto()
         {
             Banco.Limpar("tipos", "itinerarios", "mapas_versoes", "mapas_coordenadas", "pontos");
+            Assert.Equal(1, new MapasVersoes().getProximoId());
             Banco.Executar("insert into public.tipos (id, tipo, ativo, empresa) values (1, 'LINHAS', 1, 1)");
             Banco.Executar("insert into public.itinerarios (id, id_tipo, id_nome, nome, local_saida, local_chegada) values (1, 1, 1, 'CENTRO', 'TERMINAL', 'JARDIM')");
             Banco.Executar("insert into public.mapas_versoes (id_itinerario, versao, ativo) values (1, 'V1', 1), (1, 'V2', 0)");

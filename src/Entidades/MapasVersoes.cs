@@ -131,6 +131,7 @@ namespace Trafego.Entidades
             }
             catch (Npgsql.NpgsqlException ex)
             {
+                conexao.Desconectar();
                 MessageBox.Show("ERRO! String: " + sql.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -387,6 +388,7 @@ namespace Trafego.Entidades
             }
             catch (Npgsql.NpgsqlException ex)
             {
+                conexao.Desconectar();
                 MessageBox.Show("ERRO! String: " + sql.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
@@ -427,7 +429,7 @@ namespace Trafego.Entidades
                 int id = 0;
                 while (dr.Read())
                 {
-                    id = Convert.ToInt32(dr["id"]) + 1;
+                    id = dr["id"] == DBNull.Value ? 1 : Convert.ToInt32(dr["id"]) + 1;
                 }
                 conexao.Desconectar();
                 return id;
