@@ -88,6 +88,7 @@ namespace Trafego.Entidades
 			catch (NpgsqlException e)
 			{
 				MessageBox.Show(e.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				conexao.Desconectar();
 				return false;
 			}
 		}
@@ -112,6 +113,7 @@ namespace Trafego.Entidades
 			catch (NpgsqlException e)
 			{
 				MessageBox.Show("String: "+sql+" - " + e.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				conexao.Desconectar();
 				return false;
 			}
 		}
@@ -167,13 +169,14 @@ namespace Trafego.Entidades
 			catch (NpgsqlException e)
 			{
 				MessageBox.Show("ERRO: " + e.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				conexao.Desconectar();
 				return null;
 			}
 		}
 
 		public List<plCusto_GridLinhas> listar(string condicao, string sequencia)
 		{
-			string sql = @"SELECT distinct id_itinerario_nome, itinerario, complemento, kms";
+			string sql = @"SELECT distinct id_empresa, id_itinerario_nome, itinerario, complemento, kms";
 			sql = sql + " FROM public.acompanha" + condicao + sequencia;
 
 			try
@@ -202,6 +205,7 @@ namespace Trafego.Entidades
 			catch (NpgsqlException e)
 			{
 				MessageBox.Show("ERRO: " + e.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				conexao.Desconectar();
 				return null;
 			}
 		}
@@ -234,6 +238,7 @@ namespace Trafego.Entidades
 			catch (NpgsqlException e)
 			{
 				MessageBox.Show("ERRO: " + e.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				conexao.Desconectar();
 				return null;
 			}
 		}
@@ -261,6 +266,7 @@ namespace Trafego.Entidades
 			catch (NpgsqlException e)
 			{
 				MessageBox.Show("ERRO: " + e.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				conexao.Desconectar();
 				return result;
 			}
 		}
@@ -288,6 +294,7 @@ namespace Trafego.Entidades
 			catch (NpgsqlException e)
 			{
 				MessageBox.Show("ERRO: " + e.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				conexao.Desconectar();
 				return result;
 			}
 		}
@@ -315,6 +322,7 @@ namespace Trafego.Entidades
 			catch (NpgsqlException e)
 			{
 				MessageBox.Show("ERRO: " + e.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				conexao.Desconectar();
 				return result;
 			}
 		}
@@ -342,6 +350,7 @@ namespace Trafego.Entidades
 			catch (NpgsqlException e)
 			{
 				MessageBox.Show("ERRO: " + e.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				conexao.Desconectar();
 				return result;
 			}
 		}
@@ -368,6 +377,7 @@ namespace Trafego.Entidades
 			catch (NpgsqlException e)
 			{
 				MessageBox.Show("ERRO: " + e.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				conexao.Desconectar();
 				return result;
 			}
 		}
@@ -425,6 +435,7 @@ namespace Trafego.Entidades
 			catch (NpgsqlException e)
 			{
 				MessageBox.Show("ERRO SQL na inclusão: " + e.Message + Environment.NewLine + "String: " + sql.ToString(), "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				conexao.Desconectar();
 				return false;
 			}
 		}
@@ -461,6 +472,7 @@ namespace Trafego.Entidades
 			catch (NpgsqlException e)
 			{
 				MessageBox.Show("String: " + sql.ToString() + " - " + e.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				conexao.Desconectar();
 				return false;
 			}
 		}
@@ -501,6 +513,7 @@ namespace Trafego.Entidades
 			catch (NpgsqlException e)
 			{
 				MessageBox.Show("String: " + sql.ToString() + " - " + e.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				conexao.Desconectar();
 				return null;
 			}
 		}

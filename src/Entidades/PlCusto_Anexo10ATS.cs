@@ -55,6 +55,7 @@ namespace Trafego.Entidades
             {
                 MessageBox.Show("ERRO SQL na inclusão: " + ex.Message
                     + Environment.NewLine + "String: " + sql.ToString(), "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -85,6 +86,7 @@ namespace Trafego.Entidades
             catch (NpgsqlException ex)
             {
                 MessageBox.Show("String: " + sql.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -120,6 +122,7 @@ namespace Trafego.Entidades
             catch (NpgsqlException ex)
             {
                 MessageBox.Show("String: " + sql.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return null;
             }
         }

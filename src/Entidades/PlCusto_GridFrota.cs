@@ -60,6 +60,7 @@ namespace Trafego.Entidades
             catch (NpgsqlException ex)
             {
                 MessageBox.Show(ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -83,6 +84,7 @@ namespace Trafego.Entidades
             catch (NpgsqlException ex)
             {
                 MessageBox.Show(("String: " + sql + " - ") + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -127,6 +129,7 @@ namespace Trafego.Entidades
             catch (NpgsqlException ex)
             {
                 MessageBox.Show("ERRO: " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return null;
             }
         }

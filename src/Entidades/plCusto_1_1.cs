@@ -53,6 +53,7 @@ namespace Trafego.Entidades
             {
                 MessageBox.Show("ERRO SQL na inclusão: " + ex.Message + Environment.NewLine + "String: " + sql.ToString(), "Informação",
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -81,6 +82,7 @@ namespace Trafego.Entidades
             catch (NpgsqlException ex)
             {
                 MessageBox.Show(("String: " + sql.ToString() + " - ") + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -112,6 +114,7 @@ namespace Trafego.Entidades
             catch (NpgsqlException ex)
             {
                 MessageBox.Show(("String: " + sql.ToString() + " - ") + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return null;
             }
         }
@@ -138,6 +141,7 @@ namespace Trafego.Entidades
             catch (NpgsqlException ex)
             {
                 MessageBox.Show("DATATABLE String: " + sql + " - " + ex.Message, "Informação de Erro.", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return null;
             }
         }
@@ -174,6 +178,7 @@ namespace Trafego.Entidades
             catch (NpgsqlException ex)
             {
                 MessageBox.Show("String: " + sql + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return null;
             }
         }

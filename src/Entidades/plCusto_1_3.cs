@@ -81,6 +81,7 @@ namespace Trafego.Entidades
             {
                 MessageBox.Show("ERRO SQL na inclusão: " + ex.Message + Environment.NewLine + "String: " + sql.ToString(),
                     "Informação", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -106,6 +107,7 @@ namespace Trafego.Entidades
             {
                 MessageBox.Show("ERRO SQL na inclusão: " + ex.Message + Environment.NewLine + "String: " + sql.ToString(),
                     "Informação", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -149,6 +151,7 @@ namespace Trafego.Entidades
             {
                 MessageBox.Show("String: " + sql.ToString() + " - " + ex.Message, "Informação",
                                 MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -339,6 +342,7 @@ namespace Trafego.Entidades
             catch (NpgsqlException ex)
             {
                 MessageBox.Show("String: " + sql.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                conexao.Desconectar();
                 return null;
             }
         }
@@ -364,6 +368,7 @@ namespace Trafego.Entidades
             catch (NpgsqlException ex)
             {
                 MessageBox.Show("DATATABLE String: " + sql + " - " + ex.Message, "Informação de Erro.", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                conexao.Desconectar();
                 return null;
             }
         }

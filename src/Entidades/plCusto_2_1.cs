@@ -54,6 +54,7 @@ namespace Trafego.Entidades
             {
                 MessageBox.Show("ERRO SQL na inclusão: " + ex.Message + Environment.NewLine + "String: " + sql.ToString(),
                     "Informação", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -88,6 +89,7 @@ namespace Trafego.Entidades
             {
                 MessageBox.Show("String: " + sql.ToString() + " - " + ex.Message, "Informação",
                                 MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -196,6 +198,7 @@ namespace Trafego.Entidades
             catch (NpgsqlException ex)
             {
                 MessageBox.Show("String: " + sql.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                conexao.Desconectar();
                 return null;
             }
         }

@@ -96,6 +96,7 @@ namespace Trafego.Entidades
             {
                 // The message shows the SQL text with its placeholders, not the bound values.
                 System.Windows.Forms.MessageBox.Show("ERRO SQL na inclusão: " + ex.Message + Environment.NewLine + "String: " + sb.ToString(), "Informação", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -148,6 +149,7 @@ namespace Trafego.Entidades
             catch (NpgsqlException ex)
             {
                 System.Windows.Forms.MessageBox.Show("String: " + sb.ToString() + " - " + ex.Message, "Informação", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -316,6 +318,7 @@ namespace Trafego.Entidades
                 System.Windows.Forms.MessageBox.Show("String: " + sb.ToString() + " - " + ex.Message, "Informação", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 // Callers get null only on a database error. An empty result gives a zeroed object
                 // instead, so null and "not found" can be told apart.
+                conexao.Desconectar();
                 return null;
             }
         }

@@ -146,6 +146,7 @@ namespace Trafego.Entidades
                 // The shown SQL contains placeholders only, so the parameter values do not appear
                 // in the message.
                 System.Windows.Forms.MessageBox.Show("ERRO SQL na inclusão: " + ex.Message + Environment.NewLine + "String: " + sb.ToString(), "Informação", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -222,6 +223,7 @@ namespace Trafego.Entidades
             catch (NpgsqlException ex)
             {
                 System.Windows.Forms.MessageBox.Show("String: " + sb.ToString() + " - " + ex.Message, "Informação", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -571,6 +573,7 @@ namespace Trafego.Entidades
                 System.Windows.Forms.MessageBox.Show("String: " + sb.ToString() + " - " + ex.Message, "Informação", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 // Null signals a database error already reported to the user. Callers must check
                 // for it before using the result.
+                conexao.Desconectar();
                 return null;
             }
         }

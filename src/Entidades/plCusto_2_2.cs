@@ -71,8 +71,7 @@ namespace Trafego.Entidades
                 cmd.Parameters.AddWithValue("@id_plcusto", idPlanilha);
                 cmd.Connection = conexao.c;
                 cmd.CommandText = cmdtext.ToString();
-                // On an NpgsqlException, Desconectar is skipped, so the connection is closed only
-                // if ConexaoPG does it elsewhere.
+                // On an NpgsqlException, the catch below closes the connection.
                 cmd.ExecuteNonQuery();
                 conexao.Desconectar();
                 return true;
@@ -81,6 +80,7 @@ namespace Trafego.Entidades
             {
                 // Shows the SQL text with parameter names, not the values bound to them.
                 MessageBox.Show("ERRO SQL na inclusão: " + ex.Message + Environment.NewLine + "String: " + cmdtext.ToString(), "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -127,6 +127,7 @@ namespace Trafego.Entidades
             catch (NpgsqlException ex)
             {
                 MessageBox.Show("String: " + cmdtext.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -197,6 +198,7 @@ namespace Trafego.Entidades
             catch (NpgsqlException ex)
             {
                 MessageBox.Show("String: " + cmdtext.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return null;
             }
         }

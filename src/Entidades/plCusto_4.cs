@@ -51,7 +51,7 @@ namespace Trafego.Entidades
                 cmd.Parameters.AddWithValue("@id_plcusto", idPlanilha);
                 cmd.Connection = conexao.c;
                 cmd.CommandText = cmdtext.ToString();
-                // If this throws, Desconectar is skipped and the connection stays open.
+                // If this throws an NpgsqlException, the catch below closes the connection.
                 cmd.ExecuteNonQuery();
                 conexao.Desconectar();
                 return true;
@@ -59,6 +59,7 @@ namespace Trafego.Entidades
             catch (NpgsqlException ex)
             {
                 MessageBox.Show("ERRO SQL na inclusão: " + ex.Message + Environment.NewLine + "String: " + cmdtext.ToString(), "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -94,6 +95,7 @@ namespace Trafego.Entidades
             catch (NpgsqlException ex)
             {
                 MessageBox.Show("String: " + cmdtext.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -145,6 +147,7 @@ namespace Trafego.Entidades
             catch (NpgsqlException ex)
             {
                 MessageBox.Show("String: " + cmdtext.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return null;
             }
         }

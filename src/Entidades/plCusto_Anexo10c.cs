@@ -55,6 +55,7 @@ namespace Trafego.Entidades
             {
                 MessageBox.Show("ERRO SQL na inclusão: " + ex.Message + Environment.NewLine + "String: " + sql.ToString(), "Informação",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -87,6 +88,7 @@ namespace Trafego.Entidades
             {
                 MessageBox.Show("String: " + sql.ToString() + " - " + ex.Message, "Informação",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return false;
             }
         }
@@ -132,6 +134,7 @@ namespace Trafego.Entidades
             {
                 MessageBox.Show("String: " + sql.ToString() + " - " + ex.Message, "Informação",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+                conexao.Desconectar();
                 return null;
             }
         }
