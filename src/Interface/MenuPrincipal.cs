@@ -129,7 +129,7 @@ namespace Trafego.Interface
             AutoUpdaterDotNET.AutoUpdater.Mandatory = true;
             AutoUpdaterDotNET.AutoUpdater.UpdateMode = AutoUpdaterDotNET.Mode.Forced;
             AutoUpdaterDotNET.AutoUpdater.DownloadPath = Application.StartupPath;
-            AutoUpdaterDotNET.AutoUpdater.Start("http://updates.example/_Atualiza/AutoUpdate.xml");
+            AutoUpdaterDotNET.AutoUpdater.Start("https://updates.example/_Atualiza/AutoUpdate.xml");
             #endregion
 
         }
