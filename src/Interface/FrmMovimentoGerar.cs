@@ -887,7 +887,7 @@ namespace Trafego.Interface
 
             if (kmsWacomp == kmsOriginais)
             {
-                retorno = true;
+                // Matching kilometres keep the result of the count check above.
             }
             else
             {
