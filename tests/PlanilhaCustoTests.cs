@@ -108,6 +108,7 @@ namespace Trafego.Tests
                 C<TextBox>(form, "pA5_txt_recapagem_qtdade").Text = "2";
                 C<TextBox>(form, "pA5_txt_recapagem_custo").Text = "600,00";
                 C<TextBox>(form, "pA5_txt_pneu_rodagem_util").Text = "120.000";
+                C<TextBox>(form, "pA8_txt_deprec_valor").Text = "1.234,56";
 
                 Assert.Equal(new[] { "OK! Planilha calculada com sucesso!" }, Tela.Responder(() => C<Button>(form, "btnCalcular").PerformClick()));
 
@@ -115,6 +116,8 @@ namespace Trafego.Tests
                     new[] { "p13_txt1316", "p13_txt1317", "p13_txt1322a", "p13_txt1323b", "p13_txt1323a", "p13_txt1324" }.Select(n => C<TextBox>(form, n).Text));
                 // 6 tyres x (2.000,00 + 2 x 600,00) over 120.000 km.
                 Assert.Equal("0,16", C<TextBox>(form, "pA5_txt_pneu_rodagem_custo").Text);
+                // No formula gives the depreciation value: the one typed in stays.
+                Assert.Equal("1.234,56", C<TextBox>(form, "pA8_txt_deprec_valor").Text);
             }
         }
 

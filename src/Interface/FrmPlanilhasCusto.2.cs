@@ -190,7 +190,8 @@ namespace Trafego.Interface
         }
         /// <summary>
         /// Computes the depreciation factors from the useful life and residual value typed in the
-        /// form and writes them back to the text boxes. Nothing is saved here.
+        /// form and writes them back to the text boxes; the depreciation value is kept. Nothing is
+        /// saved here.
         /// </summary>
         private void calcularPlanilhaAnexo8()
         {
@@ -207,7 +208,9 @@ namespace Trafego.Interface
                 return;
             }
             double idade1 = 0, idade2 = 0, idade3 = 0, idade4 = 0, idade5 = 0, idade6 = 0;
-            double idade7 = 0, idade8 = 0, idade9 = 0, idade10 = 0, idade11 = 0, deprec_valor = 0;
+            // No formula gives the depreciation value: the one typed in or loaded is written back
+            // as it is.
+            double idade7 = 0, idade8 = 0, idade9 = 0, idade10 = 0, idade11 = 0, deprec_valor = Validacoes.valorDouble(pA8_txt_deprec_valor.Text);
             // The offsets 1 to 11 are the age bands. Band n uses (vidaUtil - n + 1) remaining
             // years.
             int i = 1, j = 2, k = 3, l = 4, m = 5, n = 6, o = 7, p = 8, q = 9, r = 10, s = 11;
