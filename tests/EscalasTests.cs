@@ -235,6 +235,8 @@ namespace Trafego.Tests
                 Assert.Null(linha.Cells["07:20"].Value);
                 Assert.Equal("LINHA 20 - 07:40hs - (2) - B1", linha.Cells["07:40"].Value);
 
+                // Cancelling the save dialog saves nothing and shows no error.
+                Assert.Equal(new[] { "Exportar para Excel" }, Tela.Responder(() => Campo<Button>(form, "btnExcel").PerformClick(), DialogResult.Cancel));
                 var mensagens = Janelas(() => Campo<Button>(form, "btnExcel").PerformClick(), arquivo);
                 Assert.Contains("Arquivo Excel criado com sucesso! (" + arquivo + ")", mensagens);
             }
@@ -246,6 +248,29 @@ namespace Trafego.Tests
                 Assert.Equal("  LINHA 10 - 06:00hs", planilha.GetRow(4).GetCell(5 + 36).StringCellValue);
             }
             File.Delete(arquivo);
+        }
+
+        [Fact]
+        public void DisponiveisSaoOsMotoristasSemViagemNaHoraDaViagemEscolhida()
+        {
+            Dados();
+            Escala("JOAO");
+            // MARIA's trip 07:15-07:36 falls in the later part of the 10-minute columns 07:10 and 07:30.
+            Banco.Executar("insert into public.funcionarios (id_funcao, nome, nome_escala, empresa) values (1, 'MARIA SOUZA', 'MARIA', 1);"
+                + "insert into public.escalas (id, id_tipo, dia, escala, carro, motorista, id_motorista, horas_total, horas_trabalho, hora_inicial, dia3)"
+                + " values (2, 1, 2, 'E02', '102', 'MARIA', 2, '00:21', '00:21', '07:15', 1);"
+                + "insert into public.escalas_viagens (id_escala, id_itinerario, carro, motorista, id_motorista, hora_saida, hora_volta, hora_acerto)"
+                + " values (2, 1, '102', 'MARIA', 2, '07:15', '07:36', '07:36')");
+            using (var form = new FrmEscalasPlanilha())
+            {
+                form.Show();
+                Tela.Responder(() => Campo<Button>(form, "btnGerar").PerformClick());
+                Assert.Equal(new[] { "Necessário selecionar uma VIAGEM." }, Tela.Responder(() => Campo<Button>(form, "btnTransferir").PerformClick()));
+
+                DataGridView grid = Campo<DataGridView>(form, "dataGridView1");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "MARIA-A").Cells["07:10"];
+                Assert.Equal(new[] { "OK! Carros disponiveis: , JOAO-A" }, Tela.Responder(() => Campo<Button>(form, "btnTransferir").PerformClick()));
+            }
         }
     }
 }

@@ -27,6 +27,7 @@ namespace Trafego.Interface
             { v_dia = "Sábados"; }
 
             string nome = "Linhas: " + v_linha + " - " + v_dia;
+            Excel.Application oXL = null;
 
             try
             {
@@ -36,7 +37,6 @@ namespace Trafego.Interface
 
                 SaveFileDialog x = new SaveFileDialog();
 
-                Excel.Application oXL;
                 Excel.Workbook oWB;
                 Excel.Worksheet oSheet;
                 object misValue = Missing.Value;
@@ -334,7 +334,13 @@ namespace Trafego.Interface
                 x.Filter = "Arquivo do Excel *.xls | *.xls";
 
                 //Exibe o Salvamento
-                x.ShowDialog();
+                if (x.ShowDialog() != DialogResult.OK)
+                {
+                    // Cancelled: nothing is saved, and Excel quits.
+                    oWB.Close(false, misValue, misValue);
+                    oXL.Quit();
+                    return;
+                }
 
                 //Captura o nome do arquivo
 
@@ -345,8 +351,6 @@ namespace Trafego.Interface
                 // Saving is only attempted when the chosen file is not reported as locked.
                 if (IsFileLocked(fTeste) == false)
                 {
-                    // If the dialog was cancelled, FileName is empty, and constructing FileInfo
-                    // above throws, so the flow goes to the catch.
                     oWB.SaveAs(x.FileName, Excel.XlFileFormat.xlWorkbookNormal, misValue, misValue, misValue, misValue, Excel.XlSaveAsAccessMode.xlExclusive, misValue, misValue, misValue, misValue, misValue);
 
                     // Quitting ends the Excel instance before the saved file is opened with its
@@ -360,8 +364,10 @@ namespace Trafego.Interface
                 }
                 else
                 {
-                    // When the file is reported as in use, the workbook stays unsaved and the
-                    // Excel instance is not closed.
+                    // When the file is reported as in use, the workbook is closed unsaved and
+                    // Excel quits.
+                    oWB.Close(false, misValue, misValue);
+                    oXL.Quit();
                     MessageBox.Show("Arquivo (" + x.FileName + ") esta em uso, necessário fechar.", "Informação",
                         System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 
@@ -370,10 +376,13 @@ namespace Trafego.Interface
             }
             catch
             {
-                
-               
-                // A single message covers every failure, including a missing Excel, a locked
-                // target, a cancelled dialog and a bad cell value.
+                // Excel, once started, quits without saving.
+                if (oXL != null)
+                {
+                    oXL.Quit();
+                }
+                // A single message covers every failure, including a missing Excel, a target
+                // that can't be written and a bad cell value.
                 MessageBox.Show("ERRO! Talvez EXCEL não esteja instalado neste computador ou arquivo de destino esteja aberto.", "Informação",
                     System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }

@@ -544,6 +544,13 @@ namespace Trafego.Interface
             string dGrid = "";
             string dGridHMenos = "";
 
+            // The times come from the trip cell last entered; any other cell leaves them empty.
+            if (WSaidaVerificar == "" || WVoltaVerificar == "")
+            {
+                MessageBox.Show("Necessário selecionar uma VIAGEM.", "Informação", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+
             foreach (DataGridViewColumn coluna in dataGridView1.Columns)
             {
                 colunaIndex = coluna.Index;
@@ -551,9 +558,10 @@ namespace Trafego.Interface
                 {
 
                     dGrid = coluna.Name;
-                    // The 4-minute window finds the column whose slot contains a time. For
-                    // example, 07:47 falls in the "07:45" column because 745 <= 747 <= 749.
-                    dGridHMenos = Validacoes.HorasSomar(dGrid, "00:04");
+                    // The slot's own length (intervalo1) finds the column whose slot contains a
+                    // time. For example, 07:47 falls in the "07:45" column of 5-minute slots
+                    // because 745 <= 747 <= 749.
+                    dGridHMenos = Validacoes.HorasSomar(dGrid, intervalo1);
                     int dInt = int.Parse(dGrid.Replace(":", ""));
                     int dIntHMenos = int.Parse(dGridHMenos.Replace(":", ""));
                     int wS = int.Parse(WSaidaVerificar.Replace(":", ""));
