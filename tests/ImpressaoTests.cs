@@ -1,3 +1,5 @@
+using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -23,6 +25,44 @@ namespace Trafego.Tests
 
             Assert.Equal("Manual", lido.Titulo);
             Assert.Equal(bytes, lido.Pdf);
+        }
+
+        [Fact]
+        public void PdfCarregadoPeloIdAbreNaPastaTemporariaMesmoComOutroAindaAberto()
+        {
+            Banco.Limpar("livros");
+            Banco.Executar("insert into public.livros (titulo, pdf) values ('Manual', '\\x25504446'), ('Guia', '\\x2550444631')");
+            using (var form = new FrmPDF())
+            {
+                form.Show();
+                TextBox id = Tela.Campo<TextBox>(form, "txtId");
+                Action carregar = () =>
+                {
+                    // There is no PDF viewer here: opening the file written fails.
+                    try { Tela.Campo<Button>(form, "btnCarregar").PerformClick(); }
+                    catch (Win32Exception) { }
+                };
+                foreach (string texto in new[] { "", "1A", "9999999999" })
+                {
+                    id.Text = texto;
+                    Assert.Equal(new[] { "ID inválido, verifique..." }, Tela.Responder(carregar));
+                }
+
+                id.Text = "1";
+                carregar();
+                string primeiro = Path.Combine(Path.GetTempPath(), "meuarquivo1.pdf");
+                Assert.Equal(new byte[] { 37, 80, 68, 70 }, File.ReadAllBytes(primeiro));
+                // A viewer still holds the first file while the second record and the first again are loaded.
+                using (File.Open(primeiro, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    id.Text = "2";
+                    carregar();
+                    id.Text = "1";
+                    carregar();
+                }
+                Assert.Equal("Manual", Tela.Campo<TextBox>(form, "txtTitulo").Text);
+                Assert.Equal(new byte[] { 37, 80, 68, 70, 49 }, File.ReadAllBytes(Path.Combine(Path.GetTempPath(), "meuarquivo2.pdf")));
+            }
         }
 
         [Fact]

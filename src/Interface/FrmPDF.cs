@@ -60,26 +60,40 @@ namespace Trafego.Interface
 
         private void btnCarregar_Click(object sender, EventArgs e)
         {
-            // int.Parse throws on empty or non-numeric text, and MaxLength 10 still admits values
-            // above int.MaxValue, which overflow.
-            int id = int.Parse(txtId.Text);
+            // Empty or non-numeric text, and ten digits above int.MaxValue (MaxLength 10 admits
+            // them), are no id.
+            int id;
+            if (!int.TryParse(txtId.Text, out id))
+            {
+                MessageBox.Show("ID inválido, verifique...", "Informação", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             carregarPDF(id);
         }
 
         private void carregarPDF(int id)
         {
-            // Every load writes to this one fixed path, so the previous PDF is replaced each time.
-            string caminho = @"d:\meuarquivo.pdf";
+            // Each record has its own file in the temporary folder, which every machine has, so a
+            // viewer still showing another record does not block this one.
+            string caminho = Path.Combine(Path.GetTempPath(), "meuarquivo" + id + ".pdf");
             Livros livros = new Livros();
             // Titulo and Pdf are read from this same instance after the call.
             livros.Get(id, livros);
             txtTitulo.Text = livros.Titulo;
 
             //Criar um arquivo PDF do banco de dados
-            using (var fs = new FileStream(caminho, FileMode.Create, FileAccess.Write))
+            try
             {
-                // FileMode.Create truncates an existing file, so only the stored bytes remain.
-                fs.Write(livros.Pdf, 0, livros.Pdf.Length);
+                using (var fs = new FileStream(caminho, FileMode.Create, FileAccess.Write))
+                {
+                    // FileMode.Create truncates an existing file, so only the stored bytes remain.
+                    fs.Write(livros.Pdf, 0, livros.Pdf.Length);
+                }
+            }
+            catch (IOException)
+            {
+                // A viewer still holds this record's file open; a record is never changed, so the
+                // file it holds is shown again.
             }
 
             //Abrir o PDF na tela
