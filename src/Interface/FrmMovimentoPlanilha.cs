@@ -238,7 +238,11 @@ namespace Trafego.Interface
 
             PlanilhaOperacional P = new PlanilhaOperacional();
             P.atualizarConfereFinanceiro(planilha_id, conferido, txtConfereFinanceiroUsuario.Text);
+            // The reload moves the current cell to the first row; it goes back to this sheet's.
+            int linha = dataGridView1.CurrentCell.RowIndex;
+            int coluna = dataGridView1.CurrentCell.ColumnIndex;
             carregarPlanilhas();
+            dataGridView1.CurrentCell = dataGridView1.Rows[linha].Cells[coluna];
 
 
         }
