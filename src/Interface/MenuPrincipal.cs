@@ -34,8 +34,6 @@ namespace Trafego.Interface
                 BancoDados.servidor = "localhost";
                 BancoDados.banco = "trafego";
                 BancoDados.porta = "5433";
-                BancoDados.usuario = System.Configuration.ConfigurationManager.AppSettings["usuario"];
-                BancoDados.senha = System.Configuration.ConfigurationManager.AppSettings["senha"];
             }
             else if (local == 2)
             {
@@ -43,9 +41,10 @@ namespace Trafego.Interface
                 BancoDados.servidor = "db-server.example";
                 BancoDados.banco = "trafego";
                 BancoDados.porta = "15540";
-                BancoDados.usuario = System.Configuration.ConfigurationManager.AppSettings["usuario"];
-                BancoDados.senha = System.Configuration.ConfigurationManager.AppSettings["senha"];
             }
+            // The user and password of either connection come from the config file.
+            BancoDados.usuario = System.Configuration.ConfigurationManager.AppSettings["usuario"];
+            BancoDados.senha = System.Configuration.ConfigurationManager.AppSettings["senha"];
             BancoDados.stringConexao = "Server=" + BancoDados.servidor + ";Port=" + BancoDados.porta + ";Database=" + BancoDados.banco + ";Uid=" + BancoDados.usuario + ";Password=" + BancoDados.senha + ";pooling=false";
             ConexaoPG CONEXAO = new ConexaoPG();
             CONEXAO.Conectar();
