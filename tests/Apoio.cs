@@ -80,6 +80,15 @@ namespace Trafego.Tests
             return textos;
         }
 
+        /// <summary>Runs acao on a machine whose dates read month first (en-US), as the database's DateStyle does not.</summary>
+        public static void MesPrimeiro(Action acao)
+        {
+            var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try { acao(); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; }
+        }
+
         static string Texto(Form f)
         {
             FieldInfo campo = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);

@@ -233,10 +233,7 @@ namespace Trafego.Tests
         {
             Banco.Limpar("simulados_dias");
             Banco.Executar("insert into public.simulados_dias (id_tipo, dia, data) values (1, 2, '2026-12-05')");
-            var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
-            try { Assert.True(new SimuladosDias().verificarDia(new DateTime(2026, 12, 5), 1, 2)); }
-            finally { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; }
+            Tela.MesPrimeiro(() => Assert.True(new SimuladosDias().verificarDia(new DateTime(2026, 12, 5), 1, 2)));
         }
 
         [Fact]

@@ -1,8 +1,6 @@
 using System;
-using System.Globalization;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using GMap.NET;
 using GMap.NET.WindowsForms;
@@ -96,9 +94,7 @@ namespace Trafego.Tests
             Banco.Executar("insert into public.empresas (nome) values ('VIAÇÃO TESTE')");
             Banco.Executar("insert into public.funcoes (funcao, trafego) values ('MOTORISTA', 1)");
             // Month first on the machine, day first in the database's DateStyle.
-            CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-            try
+            Tela.MesPrimeiro(() =>
             {
                 using (var form = new FrmFuncionarios(1))
                 {
@@ -116,11 +112,7 @@ namespace Trafego.Tests
                     Assert.Equal(new[] { "OK! Funcionário JOÃO DA SILVA gravado com sucesso!" }, Tela.Responder(() => gravar.PerformClick()));
                     Assert.Equal("2015-02-03 1 2020-07-13", Texto("select admissao || ' ' || inativo || ' ' || inativo_data from public.funcionarios"));
                 }
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = cultura;
-            }
+            });
         }
 
         [Fact]

@@ -165,11 +165,8 @@ namespace Trafego.Tests
             Escalas();
             Banco.Limpar("movimento");
             Banco.Executar("insert into public.movimento (id_tipo, id_escala, escala, data, carro, kms) values (3, 1, 'E01', '2026-12-04', '101', 120), (3, 1, 'E01', '2026-12-15', '101', 110)");
-            var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
             List<Movimento> lista = null;
-            try { Assert.Empty(Tela.Responder(() => lista = new Movimento().listarHistorico(" order by m.data", " where m.id_tipo = 3", 1))); }
-            finally { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; }
+            Tela.MesPrimeiro(() => Assert.Empty(Tela.Responder(() => lista = new Movimento().listarHistorico(" order by m.data", " where m.id_tipo = 3", 1))));
             Assert.Equal(new[] { 0d, 120d }, lista.Select(m => m.historico_kms01));
         }
 
