@@ -39,7 +39,7 @@ namespace Microsoft.Reporting.WinForms
             object dados = null;
             foreach (ReportDataSource fonte in LocalReport.DataSources)
             {
-                IEnumerable linhas = fonte.Value is BindingSource ? (IEnumerable)((BindingSource)fonte.Value).List : fonte.Value as IEnumerable;
+                IEnumerable linhas = fonte.Value is BindingSource ? ((BindingSource)fonte.Value).List : fonte.Value as IEnumerable;
                 if (linhas != null && linhas.Cast<object>().Any())
                 {
                     dados = fonte.Value;
