@@ -12,7 +12,7 @@
 
 SET client_encoding = 'UTF8';
 
--- Some given SQL writes dates as pt-BR text ('dd/MM/yyyy'). Day-first input needs DateStyle DMY;
+-- Some SQL in src/ writes dates as pt-BR text ('dd/MM/yyyy'). Day-first input needs DateStyle DMY;
 -- 'yyyy-MM-dd' literals read the same either way. Applies to later sessions of this database.
 DO $$
 BEGIN
