@@ -42,7 +42,7 @@ namespace Trafego.Tests
 
         /// <summary>
         /// Runs acao while answering its modal windows: a save dialog gets arquivo and is saved,
-        /// a form named in telas is handed to aoAbrir (once), any other one is closed with Yes.
+        /// a FrmSimulados is handed to aoAbrir (once), any other one is closed with Yes.
         /// </summary>
         static List<string> Janelas(Action acao, string arquivo = null, Action<Form> aoAbrir = null)
         {
