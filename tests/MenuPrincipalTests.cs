@@ -62,7 +62,7 @@ namespace Trafego.Tests
                 Assert.Equal("Usuário: FISCAL - LOCALHOST:5433", Tela.Campo<Label>(menu, "lblUsuário").Text);
                 Assert.Equal("itinerariosToolStripMenuItem cadastrosToolStripMenuItem relatóriosToolStripMenuItem controladoresToolStripMenuItem btnAcompanha", Habilitados(menu));
 
-                // The three screens the first commit had handlers but no menu items for.
+                // Three screens that only these menu items open.
                 foreach (string item in new[] { "simularEscalasDeViagensToolStripMenuItem", "mapasCarrosToolStripMenuItem", "testeAPPJsonToolStripMenuItem" })
                     Assert.Empty(Tela.Responder(Tela.Campo<ToolStripMenuItem>(menu, item).PerformClick));
                 Assert.Equal(new[] { "FrmSimuladosDias", "FrmAcompanhamentoMapas", "FrmApp" }, menu.MdiChildren.Select(f => f.Name).ToArray());
