@@ -103,17 +103,17 @@ namespace Trafego.Entidades
                 conexao.Conectar();
                 NpgsqlCommand cmd = new NpgsqlCommand(sql.ToString(), conexao.c);
                 cmd.Parameters.AddWithValue("@id_plcusto", idPlanilha);
-                NpgsqlDataReader limpinha = cmd.ExecuteReader();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
 
                 plCusto_Anexo10ATS obj = new plCusto_Anexo10ATS();
 
-                while (limpinha.Read())
+                while (dr.Read())
                 {
-                    obj.id = Validacoes.valorInt(limpinha["id"].ToString());
-                    obj.id_plcusto = Validacoes.valorInt(limpinha["id_plcusto"].ToString());
-                    obj.media_ats_motorista = Validacoes.valorDouble(limpinha["media_ats_motorista"].ToString());
-                    obj.media_ats_trafego = Validacoes.valorDouble(limpinha["media_ats_trafego"].ToString());
-                    obj.media_ats_cobrador = Validacoes.valorDouble(limpinha["media_ats_cobrador"].ToString());
+                    obj.id = Validacoes.valorInt(dr["id"].ToString());
+                    obj.id_plcusto = Validacoes.valorInt(dr["id_plcusto"].ToString());
+                    obj.media_ats_motorista = Validacoes.valorDouble(dr["media_ats_motorista"].ToString());
+                    obj.media_ats_trafego = Validacoes.valorDouble(dr["media_ats_trafego"].ToString());
+                    obj.media_ats_cobrador = Validacoes.valorDouble(dr["media_ats_cobrador"].ToString());
                 }
 
                 conexao.Desconectar();

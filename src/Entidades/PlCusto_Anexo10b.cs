@@ -97,16 +97,16 @@ namespace Trafego.Entidades
                 conexao.Conectar();
                 NpgsqlCommand cmd = new NpgsqlCommand(sql.ToString(), conexao.c);
                 cmd.Parameters.AddWithValue("@id_plcusto", idPlanilha);
-                NpgsqlDataReader limpinha = cmd.ExecuteReader();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
 
                 plCusto_Anexo10b obj = new plCusto_Anexo10b();
 
-                while (limpinha.Read())
+                while (dr.Read())
                 {
-                    obj.id = Validacoes.valorInt(limpinha["id"].ToString());
-                    obj.id_plcusto = Validacoes.valorInt(limpinha["id_plcusto"].ToString());
-                    obj.fut = Validacoes.valorDouble(limpinha["fut"].ToString());
-                    obj.fuf = Validacoes.valorDouble(limpinha["fuf"].ToString());
+                    obj.id = Validacoes.valorInt(dr["id"].ToString());
+                    obj.id_plcusto = Validacoes.valorInt(dr["id_plcusto"].ToString());
+                    obj.fut = Validacoes.valorDouble(dr["fut"].ToString());
+                    obj.fuf = Validacoes.valorDouble(dr["fuf"].ToString());
                 }
 
                 conexao.Desconectar();
