@@ -131,34 +131,34 @@ namespace Trafego.Entidades
             {
                 conexao.Conectar();
                 NpgsqlCommand cmd = new NpgsqlCommand(sql.ToString(), conexao.c);
-                NpgsqlDataReader objeto_consulta_b = cmd.ExecuteReader();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
 
                 plCusto_Anexo8 objeto = new plCusto_Anexo8();
 
-                while (objeto_consulta_b.Read())
+                while (dr.Read())
                 {
-                    try { objeto.id = Convert.ToInt32(objeto_consulta_b["id"]); } catch { objeto.id = 0; }
-                    try { objeto.id_plcusto = Convert.ToInt32(objeto_consulta_b["id_plcusto"]); } catch { objeto.id_plcusto = 0; }
+                    try { objeto.id = Convert.ToInt32(dr["id"]); } catch { objeto.id = 0; }
+                    try { objeto.id_plcusto = Convert.ToInt32(dr["id_plcusto"]); } catch { objeto.id_plcusto = 0; }
 
-                    objeto.deprec_classe_veiculo = objeto_consulta_b["deprec_classe_veiculo"].ToString();
-                    try { objeto.deprec_vida_util = Convert.ToInt32(objeto_consulta_b["deprec_vida_util"]); } catch { objeto.deprec_vida_util = 0; }
-                    try { objeto.deprec_valor_residual = Convert.ToDouble(objeto_consulta_b["deprec_valor_residual"]); } catch { objeto.deprec_valor_residual = 0; }
+                    objeto.deprec_classe_veiculo = dr["deprec_classe_veiculo"].ToString();
+                    try { objeto.deprec_vida_util = Convert.ToInt32(dr["deprec_vida_util"]); } catch { objeto.deprec_vida_util = 0; }
+                    try { objeto.deprec_valor_residual = Convert.ToDouble(dr["deprec_valor_residual"]); } catch { objeto.deprec_valor_residual = 0; }
 
-                    try { objeto.deprec_fator0_1 = Convert.ToDouble(objeto_consulta_b["deprec_fator0_1"]); } catch { objeto.deprec_fator0_1 = 0; }
-                    try { objeto.deprec_fator1_2 = Convert.ToDouble(objeto_consulta_b["deprec_fator1_2"]); } catch { objeto.deprec_fator1_2 = 0; }
-                    try { objeto.deprec_fator2_3 = Convert.ToDouble(objeto_consulta_b["deprec_fator2_3"]); } catch { objeto.deprec_fator2_3 = 0; }
-                    try { objeto.deprec_fator3_4 = Convert.ToDouble(objeto_consulta_b["deprec_fator3_4"]); } catch { objeto.deprec_fator3_4 = 0; }
-                    try { objeto.deprec_fator4_5 = Convert.ToDouble(objeto_consulta_b["deprec_fator4_5"]); } catch { objeto.deprec_fator4_5 = 0; }
+                    try { objeto.deprec_fator0_1 = Convert.ToDouble(dr["deprec_fator0_1"]); } catch { objeto.deprec_fator0_1 = 0; }
+                    try { objeto.deprec_fator1_2 = Convert.ToDouble(dr["deprec_fator1_2"]); } catch { objeto.deprec_fator1_2 = 0; }
+                    try { objeto.deprec_fator2_3 = Convert.ToDouble(dr["deprec_fator2_3"]); } catch { objeto.deprec_fator2_3 = 0; }
+                    try { objeto.deprec_fator3_4 = Convert.ToDouble(dr["deprec_fator3_4"]); } catch { objeto.deprec_fator3_4 = 0; }
+                    try { objeto.deprec_fator4_5 = Convert.ToDouble(dr["deprec_fator4_5"]); } catch { objeto.deprec_fator4_5 = 0; }
 
-                    try { objeto.deprec_fator5_6 = Convert.ToDouble(objeto_consulta_b["deprec_fator5_6"]); } catch { objeto.deprec_fator5_6 = 0; }
-                    try { objeto.deprec_fator6_7 = Convert.ToDouble(objeto_consulta_b["deprec_fator6_7"]); } catch { objeto.deprec_fator6_7 = 0; }
-                    try { objeto.deprec_fator7_8 = Convert.ToDouble(objeto_consulta_b["deprec_fator7_8"]); } catch { objeto.deprec_fator7_8 = 0; }
-                    try { objeto.deprec_fator8_9 = Convert.ToDouble(objeto_consulta_b["deprec_fator8_9"]); } catch { objeto.deprec_fator8_9 = 0; }
-                    try { objeto.deprec_fator9_10 = Convert.ToDouble(objeto_consulta_b["deprec_fator9_10"]); } catch { objeto.deprec_fator9_10 = 0; }
+                    try { objeto.deprec_fator5_6 = Convert.ToDouble(dr["deprec_fator5_6"]); } catch { objeto.deprec_fator5_6 = 0; }
+                    try { objeto.deprec_fator6_7 = Convert.ToDouble(dr["deprec_fator6_7"]); } catch { objeto.deprec_fator6_7 = 0; }
+                    try { objeto.deprec_fator7_8 = Convert.ToDouble(dr["deprec_fator7_8"]); } catch { objeto.deprec_fator7_8 = 0; }
+                    try { objeto.deprec_fator8_9 = Convert.ToDouble(dr["deprec_fator8_9"]); } catch { objeto.deprec_fator8_9 = 0; }
+                    try { objeto.deprec_fator9_10 = Convert.ToDouble(dr["deprec_fator9_10"]); } catch { objeto.deprec_fator9_10 = 0; }
 
-                    try { objeto.deprec_fator10_11 = Convert.ToDouble(objeto_consulta_b["deprec_fator10_11"]); } catch { objeto.deprec_fator10_11 = 0; }
+                    try { objeto.deprec_fator10_11 = Convert.ToDouble(dr["deprec_fator10_11"]); } catch { objeto.deprec_fator10_11 = 0; }
 
-                    try { objeto.deprec_valor = Convert.ToDouble(objeto_consulta_b["deprec_valor"]); } catch { objeto.deprec_valor = 0; }
+                    try { objeto.deprec_valor = Convert.ToDouble(dr["deprec_valor"]); } catch { objeto.deprec_valor = 0; }
                 }
                 conexao.Desconectar();
                 return objeto;

@@ -101,25 +101,25 @@ namespace Trafego.Entidades
             {
                 conexao.Conectar();
                 NpgsqlCommand cmd = new NpgsqlCommand(sql, conexao.c);
-                NpgsqlDataReader objeto_consulta_b = cmd.ExecuteReader();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
 
                 List<plCusto_GridFrota> lista = new List<plCusto_GridFrota>();
 
-                while (objeto_consulta_b.Read())
+                while (dr.Read())
                 {
                     plCusto_GridFrota objeto = new plCusto_GridFrota();
-                    try { objeto.id = Convert.ToInt32(objeto_consulta_b["id"]); } catch { objeto.id = 0; }
-                    try { objeto.id_plcusto = Convert.ToInt32(objeto_consulta_b["id_plcusto"]); } catch { objeto.id_plcusto = 0; }
-                    try { objeto.id_classe_veiculo = Convert.ToInt32(objeto_consulta_b["id_classe_veiculo"]); } catch { objeto.id_classe_veiculo = 0; }
-                    objeto.classe_veiculo_descricao = objeto_consulta_b["classe_veiculo_descricao"].ToString();
-                    try { objeto.idade = Convert.ToInt32(objeto_consulta_b["idade"]); } catch { objeto.idade = 0; }
-                    try { objeto.sem_ar_manual = Convert.ToInt32(objeto_consulta_b["sem_ar_manual"]); } catch { objeto.sem_ar_manual = 0; }
-                    try { objeto.sem_ar_automatico = Convert.ToInt32(objeto_consulta_b["sem_ar_automatico"]); } catch { objeto.sem_ar_automatico = 0; }
-                    try { objeto.deprec_fator = Convert.ToDouble(objeto_consulta_b["deprec_fator"]); } catch { objeto.deprec_fator = 0; }
-                    try { objeto.deprec_calculo1_manual = Convert.ToDouble(objeto_consulta_b["deprec_calculo1_manual"]); } catch { objeto.deprec_calculo1_manual = 0; }
-                    try { objeto.deprec_calculo1_automatico = Convert.ToDouble(objeto_consulta_b["deprec_calculo1_automatico"]); } catch { objeto.deprec_calculo1_automatico = 0; }
-                    try { objeto.deprec_calculo2_manual = Convert.ToDouble(objeto_consulta_b["deprec_calculo2_manual"]); } catch { objeto.deprec_calculo2_manual = 0; }
-                    try { objeto.deprec_calculo2_automatico = Convert.ToDouble(objeto_consulta_b["deprec_calculo2_automatico"]); } catch { objeto.deprec_calculo2_automatico = 0; }
+                    try { objeto.id = Convert.ToInt32(dr["id"]); } catch { objeto.id = 0; }
+                    try { objeto.id_plcusto = Convert.ToInt32(dr["id_plcusto"]); } catch { objeto.id_plcusto = 0; }
+                    try { objeto.id_classe_veiculo = Convert.ToInt32(dr["id_classe_veiculo"]); } catch { objeto.id_classe_veiculo = 0; }
+                    objeto.classe_veiculo_descricao = dr["classe_veiculo_descricao"].ToString();
+                    try { objeto.idade = Convert.ToInt32(dr["idade"]); } catch { objeto.idade = 0; }
+                    try { objeto.sem_ar_manual = Convert.ToInt32(dr["sem_ar_manual"]); } catch { objeto.sem_ar_manual = 0; }
+                    try { objeto.sem_ar_automatico = Convert.ToInt32(dr["sem_ar_automatico"]); } catch { objeto.sem_ar_automatico = 0; }
+                    try { objeto.deprec_fator = Convert.ToDouble(dr["deprec_fator"]); } catch { objeto.deprec_fator = 0; }
+                    try { objeto.deprec_calculo1_manual = Convert.ToDouble(dr["deprec_calculo1_manual"]); } catch { objeto.deprec_calculo1_manual = 0; }
+                    try { objeto.deprec_calculo1_automatico = Convert.ToDouble(dr["deprec_calculo1_automatico"]); } catch { objeto.deprec_calculo1_automatico = 0; }
+                    try { objeto.deprec_calculo2_manual = Convert.ToDouble(dr["deprec_calculo2_manual"]); } catch { objeto.deprec_calculo2_manual = 0; }
+                    try { objeto.deprec_calculo2_automatico = Convert.ToDouble(dr["deprec_calculo2_automatico"]); } catch { objeto.deprec_calculo2_automatico = 0; }
 
                     lista.Add(objeto);
                 }

@@ -97,16 +97,16 @@ namespace Trafego.Entidades
             {
                 conexao.Conectar();
                 NpgsqlCommand cmd = new NpgsqlCommand(sql.ToString(), conexao.c);
-                NpgsqlDataReader objeto_consulta_b = cmd.ExecuteReader();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
 
                 plCusto_1_1 obj = new plCusto_1_1();
-                while (objeto_consulta_b.Read())
+                while (dr.Read())
                 {
-                    try { obj.id = Convert.ToInt32(objeto_consulta_b["id"]); } catch { obj.id = 0; }
-                    try { obj.id_plcusto = Convert.ToInt32(objeto_consulta_b["id_plcusto"]); } catch { obj.id_plcusto = 0; }
-                    try { obj.periodo_meses = Convert.ToInt32(objeto_consulta_b["periodo_meses"]); } catch { obj.periodo_meses = 0; }
-                    try { obj.tipo_dados_informado = Convert.ToInt32(objeto_consulta_b["tipo_dados_informado"]); } catch { obj.tipo_dados_informado = 0; }
-                    try { obj.kms_media_mensal = Convert.ToDouble(objeto_consulta_b["kms_media_mensal"]); } catch { obj.kms_media_mensal = 0; }
+                    try { obj.id = Convert.ToInt32(dr["id"]); } catch { obj.id = 0; }
+                    try { obj.id_plcusto = Convert.ToInt32(dr["id_plcusto"]); } catch { obj.id_plcusto = 0; }
+                    try { obj.periodo_meses = Convert.ToInt32(dr["periodo_meses"]); } catch { obj.periodo_meses = 0; }
+                    try { obj.tipo_dados_informado = Convert.ToInt32(dr["tipo_dados_informado"]); } catch { obj.tipo_dados_informado = 0; }
+                    try { obj.kms_media_mensal = Convert.ToDouble(dr["kms_media_mensal"]); } catch { obj.kms_media_mensal = 0; }
                 }
                 conexao.Desconectar();
                 return obj;
@@ -159,16 +159,16 @@ namespace Trafego.Entidades
             {
                 conexao.Conectar();
                 NpgsqlCommand cmd = new NpgsqlCommand(sql.ToString(), conexao.c);
-                NpgsqlDataReader objeto_consulta_b = cmd.ExecuteReader();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
 
-                while (objeto_consulta_b.Read())
+                while (dr.Read())
                 {
                     plCusto_1_1 obj = new plCusto_1_1();
-                    try { obj.id = Convert.ToInt32(objeto_consulta_b["id"]); } catch { obj.id = 0; }
-                    try { obj.id_plcusto = Convert.ToInt32(objeto_consulta_b["id_plcusto"]); } catch { obj.id_plcusto = 0; }
-                    try { obj.periodo_meses = Convert.ToInt32(objeto_consulta_b["periodo_meses"]); } catch { obj.periodo_meses = 0; }
-                    try { obj.tipo_dados_informado = Convert.ToInt32(objeto_consulta_b["tipo_dados_informado"]); } catch { obj.tipo_dados_informado = 0; }
-                    try { obj.kms_media_mensal = Convert.ToDouble(objeto_consulta_b["kms_media_mensal"]); } catch { obj.kms_media_mensal = 0; }
+                    try { obj.id = Convert.ToInt32(dr["id"]); } catch { obj.id = 0; }
+                    try { obj.id_plcusto = Convert.ToInt32(dr["id_plcusto"]); } catch { obj.id_plcusto = 0; }
+                    try { obj.periodo_meses = Convert.ToInt32(dr["periodo_meses"]); } catch { obj.periodo_meses = 0; }
+                    try { obj.tipo_dados_informado = Convert.ToInt32(dr["tipo_dados_informado"]); } catch { obj.tipo_dados_informado = 0; }
+                    try { obj.kms_media_mensal = Convert.ToDouble(dr["kms_media_mensal"]); } catch { obj.kms_media_mensal = 0; }
 
                     lista.Add(obj);
                 }
