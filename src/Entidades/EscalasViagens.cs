@@ -716,7 +716,7 @@ namespace Trafego.Entidades
             {
                 NpgsqlConnection conexao = DAL.ConexaoDT.Connection;
                 NpgsqlDataAdapter da = new NpgsqlDataAdapter();
-                da.SelectCommand = new NpgsqlCommand(sql.ToString(), conexao);
+                da.SelectCommand = new NpgsqlCommand(sql, conexao);
                 DataSetTrafego.DT_EscalasViagensDataTable dt = new DataSetTrafego.DT_EscalasViagensDataTable();
                 da.Fill(dt);
                 return dt;
