@@ -1310,7 +1310,6 @@ namespace Trafego.Entidades
                     {
                         linha = e.wdia_extenso;
                         saida = e.wlocal_saida;
-                        int tamanho = e.wdia_extenso.Length;
 
                         if (dialigado)
                         {
