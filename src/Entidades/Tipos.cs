@@ -93,8 +93,7 @@ namespace Trafego.Entidades
         }
 
         /// <summary>
-        /// True when no route references this type. The name is inverted: true means deletion is
-        /// allowed.
+        /// True when no route references this type, that is, when it may be deleted.
         /// </summary>
         public bool aceitarDeleteItinerarios(int id)
         {
