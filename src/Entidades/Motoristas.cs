@@ -34,7 +34,7 @@ namespace Trafego.Entidades
                 command.CommandText = query;
                 // A null nomeEscala is sent as an empty string, so the insert still supplies a
                 // value for nome_escala.
-                command.Parameters.AddWithValue("@nomeEscala", (object)motorista.nomeEscala ?? "");
+                command.Parameters.AddWithValue("@nomeEscala", motorista.nomeEscala ?? "");
                 command.ExecuteNonQuery();
                 conexao.Desconectar();
             }
