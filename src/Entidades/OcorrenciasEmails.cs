@@ -105,22 +105,22 @@ namespace Trafego.Entidades
                 conexao.Conectar();
                 NpgsqlCommand cmd = new NpgsqlCommand(sql, conexao.c);
                 cmd.Parameters.AddWithValue("@id", id);
-                NpgsqlDataReader limpinha = cmd.ExecuteReader();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
 
                 OcorrenciasEmails email = new OcorrenciasEmails();
 
-                while (limpinha.Read())
+                while (dr.Read())
                 {
-                    email.id = Convert.ToInt32(limpinha["id"]);
+                    email.id = Convert.ToInt32(dr["id"]);
                     try
                     {
-                        email.empresa = Convert.ToInt32(limpinha["empresa"]);
+                        email.empresa = Convert.ToInt32(dr["empresa"]);
                     }
                     catch { email.empresa = 0; }
-                    email.nome = limpinha["nome"].ToString();
-                    email.funcao = limpinha["funcao"].ToString();
-                    email.email = limpinha["email"].ToString();
-                    email.nomeEmpresa = limpinha["nomeempresa"].ToString();
+                    email.nome = dr["nome"].ToString();
+                    email.funcao = dr["funcao"].ToString();
+                    email.email = dr["email"].ToString();
+                    email.nomeEmpresa = dr["nomeempresa"].ToString();
                 }
 
                 conexao.Desconectar();
@@ -171,22 +171,22 @@ namespace Trafego.Entidades
             {
                 conexao.Conectar();
                 NpgsqlCommand cmd = new NpgsqlCommand(sql, conexao.c);
-                NpgsqlDataReader limpinha = cmd.ExecuteReader();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
 
 
-                while (limpinha.Read())
+                while (dr.Read())
                 {
                     OcorrenciasEmails email = new OcorrenciasEmails();
-                    email.id = Convert.ToInt32(limpinha["id"]);
+                    email.id = Convert.ToInt32(dr["id"]);
                     try
                     {
-                        email.empresa = Convert.ToInt32(limpinha["empresa"]);
+                        email.empresa = Convert.ToInt32(dr["empresa"]);
                     }
                     catch { email.empresa = 0; }
-                    email.nome = limpinha["nome"].ToString();
-                    email.funcao = limpinha["funcao"].ToString();
-                    email.email = limpinha["email"].ToString();
-                    email.nomeEmpresa = limpinha["nomeempresa"].ToString();
+                    email.nome = dr["nome"].ToString();
+                    email.funcao = dr["funcao"].ToString();
+                    email.email = dr["email"].ToString();
+                    email.nomeEmpresa = dr["nomeempresa"].ToString();
 
                     emails.Add(email);
                 }

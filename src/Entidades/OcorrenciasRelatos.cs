@@ -82,35 +82,35 @@ namespace Trafego.Entidades
                 conexao.Conectar();
                 NpgsqlCommand cmd = new NpgsqlCommand(sql.ToString(), conexao.c);
                 cmd.Parameters.AddWithValue("@id", id);
-                NpgsqlDataReader limpinha = cmd.ExecuteReader();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
 
                 OcorrenciasRelatos ocorrencias = new OcorrenciasRelatos();
 
-                while (limpinha.Read())
+                while (dr.Read())
                 {
                     try
                     {
-                        ocorrencias.id = Convert.ToInt32(limpinha["id"]);
+                        ocorrencias.id = Convert.ToInt32(dr["id"]);
                     }
                     catch { ocorrencias.id = 0; }
                     try
                     {
-                        ocorrencias.idOcorrencia = Convert.ToInt32(limpinha["id_ocorrencia"]);
+                        ocorrencias.idOcorrencia = Convert.ToInt32(dr["id_ocorrencia"]);
                     }
                     catch { ocorrencias.idOcorrencia = 0; }
                     try
                     {
-                        ocorrencias.idUsuario = Convert.ToInt32(limpinha["id_usuario"]);
+                        ocorrencias.idUsuario = Convert.ToInt32(dr["id_usuario"]);
                     }
                     catch { ocorrencias.idUsuario = 0; }
                     try
                     {
-                        ocorrencias.data = DateTime.Parse(limpinha["data"].ToString());
+                        ocorrencias.data = DateTime.Parse(dr["data"].ToString());
                     }
                     catch { }
-                    ocorrencias.nomeUsuario = limpinha["nome"].ToString();
-                    ocorrencias.hora = limpinha["hora"].ToString();
-                    ocorrencias.relato = limpinha["relato"].ToString();
+                    ocorrencias.nomeUsuario = dr["nome"].ToString();
+                    ocorrencias.hora = dr["hora"].ToString();
+                    ocorrencias.relato = dr["relato"].ToString();
                 }
 
                 conexao.Desconectar();
@@ -134,36 +134,36 @@ namespace Trafego.Entidades
             {
                 conexao.Conectar();
                 NpgsqlCommand cmd = new NpgsqlCommand(sql.ToString(), conexao.c);
-                NpgsqlDataReader limpinha = cmd.ExecuteReader();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
 
                 List<OcorrenciasRelatos> lista = new List<OcorrenciasRelatos>();
 
-                while (limpinha.Read())
+                while (dr.Read())
                 {
                     OcorrenciasRelatos ocorrencias = new OcorrenciasRelatos();
                     try
                     {
-                        ocorrencias.id = Convert.ToInt32(limpinha["id"]);
+                        ocorrencias.id = Convert.ToInt32(dr["id"]);
                     }
                     catch { ocorrencias.id = 0; }
                     try
                     {
-                        ocorrencias.idOcorrencia = Convert.ToInt32(limpinha["id_ocorrencia"]);
+                        ocorrencias.idOcorrencia = Convert.ToInt32(dr["id_ocorrencia"]);
                     }
                     catch { ocorrencias.idOcorrencia = 0; }
                     try
                     {
-                        ocorrencias.idUsuario = Convert.ToInt32(limpinha["id_usuario"]);
+                        ocorrencias.idUsuario = Convert.ToInt32(dr["id_usuario"]);
                     }
                     catch { ocorrencias.idUsuario = 0; }
                     try
                     {
-                        ocorrencias.data = DateTime.Parse(limpinha["data"].ToString());
+                        ocorrencias.data = DateTime.Parse(dr["data"].ToString());
                     }
                     catch { }
-                    ocorrencias.hora = limpinha["hora"].ToString();
-                    ocorrencias.relato = limpinha["relato"].ToString();
-                    ocorrencias.nomeUsuario = limpinha["nome"].ToString();
+                    ocorrencias.hora = dr["hora"].ToString();
+                    ocorrencias.relato = dr["relato"].ToString();
+                    ocorrencias.nomeUsuario = dr["nome"].ToString();
 
                     lista.Add(ocorrencias);
                 }
