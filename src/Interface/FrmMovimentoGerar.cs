@@ -981,9 +981,9 @@ namespace Trafego.Interface
                 // This takes the first ten characters of the cell value, the date part of a value
                 // such as dd/MM/yyyy hh:mm:ss. A string shorter than ten characters makes
                 // Substring throw.
-                string wdataBD = (string)dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString().Substring(0, 10);
+                string wdataBD = dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString().Substring(0, 10);
                 int wtipo = Convert.ToInt32(dataGridView1.Rows[e.RowIndex].Cells[2].Value);
-                string wtipoDescricao = (string)dataGridView1.Rows[e.RowIndex].Cells[3].Value.ToString();
+                string wtipoDescricao = dataGridView1.Rows[e.RowIndex].Cells[3].Value.ToString();
 
                 Escalas obj = new Escalas();
                 DateTime vencdtitem = DateTime.Parse(wdataBD);
