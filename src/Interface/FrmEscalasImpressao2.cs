@@ -14,7 +14,6 @@ namespace Trafego.Interface
     /// </summary>
     public class FrmEscalasImpressao2 : Form
     {
-        // Fields
         private IContainer components = null;
         private BindingSource EscalasBindingSource;
         private Escalas escala = new Escalas();
@@ -26,7 +25,6 @@ namespace Trafego.Interface
         private string wtitulo = "";
         private int wtipo = 0;
 
-        // Methods
         public FrmEscalasImpressao2(int tipo, string sequencia, string condicao, string titulo, string data)
         {
             this.InitializeComponent();

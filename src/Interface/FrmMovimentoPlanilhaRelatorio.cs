@@ -13,7 +13,6 @@ namespace Trafego.Interface
     /// </summary>
     public class FrmMovimentoPlanilhaRelatorio : Form
     {
-        // Fields
         private IContainer components = null;
         private BindingSource PlanilhaOperacionalBindingSource;
         private Microsoft.Reporting.WinForms.ReportViewer reportViewer1;
@@ -22,7 +21,6 @@ namespace Trafego.Interface
         private string wdataFinal = "";
         private string wtipoDesc = "";
 
-        // Methods
         public FrmMovimentoPlanilhaRelatorio(int tipo, string dataInicial, string dataFinal, string tipoDesc)
         {
             this.InitializeComponent();
