@@ -164,7 +164,7 @@ namespace Trafego.Interface
                 // Copies only trips whose weekday category and type match the new day and whose
                 // departure time is after '00:00'. Ordering by departure means the records are
                 // written in timetable order.
-                string filtro = string.Concat(new object[] { " where c.dia = ", simuladoDia.dia, " and c.id_tipo = ", simuladoDia.id_tipo, " and e.hora_saida>'00:00'" });
+                string filtro = " where c.dia = " + simuladoDia.dia + " and c.id_tipo = " + simuladoDia.id_tipo + " and e.hora_saida>'00:00'";
                 string ordem = " order by e.hora_saida";
                 viagens = escalasViagens.listar(filtro, ordem);
                 double total = viagens.Count();
