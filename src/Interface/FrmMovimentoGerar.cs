@@ -234,11 +234,11 @@ namespace Trafego.Interface
                 int wtipo = Convert.ToInt32(this.cmbTipo.SelectedValue);
 
                 EscalasViagens escalasErros = new EscalasViagens();
-                List<EscalasViagens> listaLa = new List<EscalasViagens>();
-                listaLa = escalasErros.listarErros(wtipo);
+                List<EscalasViagens> listaErros = new List<EscalasViagens>();
+                listaErros = escalasErros.listarErros(wtipo);
 
                 // Trips without drivers only produce a warning; creation can still go ahead.
-                if (listaLa.Count > 0)
+                if (listaErros.Count > 0)
                 {
                     MessageBox.Show("Escalas de Viagens de " + this.cmbTipo.Text + " sem motoristas selecionados, verifique...", "Informação", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
