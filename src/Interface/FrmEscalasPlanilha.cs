@@ -17,21 +17,21 @@ namespace Trafego.Interface
             string textoLinha = "";
 
 
-            Funcionarios sCarros = new Funcionarios();
+            Funcionarios sFuncionarios = new Funcionarios();
             List<Funcionarios> lFuncionarios = new List<Funcionarios>();
             // Each OR branch repeats the inactive and company tests because SQL binds AND tighter
             // than OR. Without the repeat, the second branch would stand alone.
             string filtroF = " where a.inativo<>1 and a.empresa=1 and trim(b.funcao)='MOTORISTA ARTICULADO'";
             filtroF += " or a.inativo<>1 and a.empresa=1 and trim(b.funcao)='MOTORISTA CONVENCIONAL'";
             string ordemF = " order by a.nome_escala";
-            lFuncionarios = sCarros.listar(filtroF, ordemF);
+            lFuncionarios = sFuncionarios.listar(filtroF, ordemF);
             Escalas sEscalas = new Escalas();
 
             // Reads each driver's first start hour for this type and day so that rows can be
             // ordered by when the driver begins work.
-            foreach (var carro in lFuncionarios)
+            foreach (var motorista in lFuncionarios)
             {
-                carro.horaInicial = sEscalas.GetHoraInicial(tipo, dia, carro.id);
+                motorista.horaInicial = sEscalas.GetHoraInicial(tipo, dia, motorista.id);
             }
 
             // Rows appear in order of first start hour, not by the schedule name used in the query
@@ -41,18 +41,18 @@ namespace Trafego.Interface
             panel1.Visible = true;
 
 
-            foreach (var carro in lFuncionarios)
+            foreach (var motorista in lFuncionarios)
             {
                 String[] row = new String[totalColunas];
 
                 // The -A or -C suffix makes the label end in a letter that the CellFormatting
                 // handler uses to colour the name cell.
-                textoLinha = carro.nomeEscala;
-                if (carro.funcao.Trim().Equals("MOTORISTA ARTICULADO"))
+                textoLinha = motorista.nomeEscala;
+                if (motorista.funcao.Trim().Equals("MOTORISTA ARTICULADO"))
                 {
                     textoLinha += "-A";
                 }
-                if (carro.funcao.Trim().Equals("MOTORISTA CONVENCIONAL"))
+                if (motorista.funcao.Trim().Equals("MOTORISTA CONVENCIONAL"))
                 {
                     textoLinha += "-C";
                 }
@@ -67,7 +67,7 @@ namespace Trafego.Interface
                 List<Escalas> lEscala = new List<Escalas>();
 
                 string ordem2 = " e.hora_inicial";
-                string filtro2 = " and e.dia=" + dia + " and e.id_motorista=" + carro.id; ;
+                string filtro2 = " and e.dia=" + dia + " and e.id_motorista=" + motorista.id; ;
                 String dataString = DateTime.Now.ToShortDateString();
                 dataString = Validacoes.dataBD(dataString);
                 string HorasTrabalho = "00:00";
@@ -96,7 +96,7 @@ namespace Trafego.Interface
                     EscalasViagens sx = new EscalasViagens();
                     List<EscalasViagens> lx = new List<EscalasViagens>();
                     string ordemx = " order by e.hora_saida";
-                    string filtrox = " where c.dia=" + dia + " and c.id_tipo=" + tipo + " and c.id_motorista=" + carro.id;
+                    string filtrox = " where c.dia=" + dia + " and c.id_tipo=" + tipo + " and c.id_motorista=" + motorista.id;
                     if (chkOcultarIntervalos.Checked)
                     {
                         filtrox += " and i.ocultar_marcha <> 1";
@@ -234,7 +234,7 @@ namespace Trafego.Interface
 
                                     // Updated per column and shown by Refresh below, to give
                                     // progress feedback while the rows are built.
-                                    lblStatus.Text = "Aguarde,Criando Linhas. (Motorista: " + carro.nomeEscala.Trim() + "), (Hora: " + dGrid + ")";
+                                    lblStatus.Text = "Aguarde,Criando Linhas. (Motorista: " + motorista.nomeEscala.Trim() + "), (Hora: " + dGrid + ")";
 
                                 }
                             }
