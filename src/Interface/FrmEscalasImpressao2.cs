@@ -38,8 +38,8 @@ namespace Trafego.Interface
 
         private void carregarDados()
         {
-            string proxData = Validacoes.dataBD(this.wdata);
-            this.lista = this.escala.listar(this.wtipo, this.wsequencia, this.wcondicao, proxData);
+            string data = Validacoes.dataBD(this.wdata);
+            this.lista = this.escala.listar(this.wtipo, this.wsequencia, this.wcondicao, data);
             this.reportViewer1.LocalReport.ReportEmbeddedResource = "Trafego.Interface.ReportEscalas.rdlc";
             // The report must declare a "titulo" parameter, or SetParameters throws.
             this.reportViewer1.LocalReport.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter[] {
