@@ -14,7 +14,6 @@ namespace Trafego.Interface
     /// </summary>
     public class FrmEscalasImpressao2 : Form
     {
-        // Fields
         private IContainer components = null;
         private BindingSource EscalasBindingSource;
         private Escalas escala = new Escalas();
@@ -26,7 +25,6 @@ namespace Trafego.Interface
         private string wtitulo = "";
         private int wtipo = 0;
 
-        // Methods
         public FrmEscalasImpressao2(int tipo, string sequencia, string condicao, string titulo, string data)
         {
             this.InitializeComponent();
@@ -40,8 +38,8 @@ namespace Trafego.Interface
 
         private void carregarDados()
         {
-            string proxData = Validacoes.dataBD(this.wdata);
-            this.lista = this.escala.listar(this.wtipo, this.wsequencia, this.wcondicao, proxData);
+            string data = Validacoes.dataBD(this.wdata);
+            this.lista = this.escala.listar(this.wtipo, this.wsequencia, this.wcondicao, data);
             this.reportViewer1.LocalReport.ReportEmbeddedResource = "Trafego.Interface.ReportEscalas.rdlc";
             // The report must declare a "titulo" parameter, or SetParameters throws.
             this.reportViewer1.LocalReport.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter[] {

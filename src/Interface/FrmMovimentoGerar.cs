@@ -234,11 +234,11 @@ namespace Trafego.Interface
                 int wtipo = Convert.ToInt32(this.cmbTipo.SelectedValue);
 
                 EscalasViagens escalasErros = new EscalasViagens();
-                List<EscalasViagens> listaLa = new List<EscalasViagens>();
-                listaLa = escalasErros.listarErros(wtipo);
+                List<EscalasViagens> listaErros = new List<EscalasViagens>();
+                listaErros = escalasErros.listarErros(wtipo);
 
                 // Trips without drivers only produce a warning; creation can still go ahead.
-                if (listaLa.Count > 0)
+                if (listaErros.Count > 0)
                 {
                     MessageBox.Show("Escalas de Viagens de " + this.cmbTipo.Text + " sem motoristas selecionados, verifique...", "Informação", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -981,9 +981,9 @@ namespace Trafego.Interface
                 // This takes the first ten characters of the cell value, the date part of a value
                 // such as dd/MM/yyyy hh:mm:ss. A string shorter than ten characters makes
                 // Substring throw.
-                string wdataBD = (string)dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString().Substring(0, 10);
+                string wdataBD = dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString().Substring(0, 10);
                 int wtipo = Convert.ToInt32(dataGridView1.Rows[e.RowIndex].Cells[2].Value);
-                string wtipoDescricao = (string)dataGridView1.Rows[e.RowIndex].Cells[3].Value.ToString();
+                string wtipoDescricao = dataGridView1.Rows[e.RowIndex].Cells[3].Value.ToString();
 
                 Escalas obj = new Escalas();
                 DateTime vencdtitem = DateTime.Parse(wdataBD);
