@@ -104,28 +104,28 @@ namespace Trafego.Interface
             catch { idEmpresa = 0; }
             
             // The period always starts on day 1; only the end day varies with the month.
-            string w30 = "01";
-            string w31 = "";
-            int w32 = 0;
-            string w33 = "";
+            string wdia = "01";
+            string wmes = "";
+            int wano = 0;
+            string wnomeMes = "";
 
             try
             {
-                w33 = comboMes.SelectedItem.ToString();
+                wnomeMes = comboMes.SelectedItem.ToString();
             }
             catch { }
 
             try
             {
-                // A year that fails to parse is treated the same as no year, through the w32 == 0
+                // A year that fails to parse is treated the same as no year, through the wano == 0
                 // check below.
-                w32 = int.Parse(comboAno.SelectedItem.ToString());
+                wano = int.Parse(comboAno.SelectedItem.ToString());
             }
-            catch { w32 = 0; }
+            catch { wano = 0; }
 
             // Nothing is loaded when either the year or the month is missing. The label shows
             // "ERRO" so the previous period's dates are not left on screen.
-            if (w32 == 0 || w33.Equals(""))
+            if (wano == 0 || wnomeMes.Equals(""))
             {
                 MessageBox.Show("Necessário Selecionar Mês e Ano.", "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 lblDatasCalculo.Text = "ERRO";
@@ -134,63 +134,63 @@ namespace Trafego.Interface
             {
                 // These strings must match the comboMes items exactly, including upper case and
                 // the Ç in MARÇO. Any other text falls to the default branch.
-                switch (w33)
+                switch (wnomeMes)
                 {
                     case "JANEIRO":
-                        w31 = "01";
+                        wmes = "01";
                         break;
                     case "FEVEREIRO":
-                        w31 = "02";
+                        wmes = "02";
                         break;
                     case "MARÇO":
-                        w31 = "03";
+                        wmes = "03";
                         break;
                     case "ABRIL":
-                        w31 = "04";
+                        wmes = "04";
                         break;
                     case "MAIO":
-                        w31 = "05";
+                        wmes = "05";
                         break;
                     case "JUNHO":
-                        w31 = "06";
+                        wmes = "06";
                         break;
                     case "JULHO":
-                        w31 = "07";
+                        wmes = "07";
                         break;
                     case "AGOSTO":
-                        w31 = "08";
+                        wmes = "08";
                         break;
                     case "SETEMBRO":
-                        w31 = "09";
+                        wmes = "09";
                         break;
                     case "OUTUBRO":
-                        w31 = "10";
+                        wmes = "10";
                         break;
                     case "NOVEMBRO":
-                        w31 = "11";
+                        wmes = "11";
                         break;
                     case "DEZEMBRO":
-                        w31 = "12";
+                        wmes = "12";
                         break;
                     default:
-                        w31 = "0";
+                        wmes = "0";
                         break;
                 }
 
-                int mes = int.Parse(w31);
+                int mes = int.Parse(wmes);
                 // Derives the month bounds as dd/MM/yyyy strings. For example, FEVEREIRO 2024
                 // gives 29 days, so wdata1 is "01/02/2024" and wdata2 is "29/02/2024". DaysInMonth
                 // accounts for leap years, so February is never hardcoded.
-                int dia = DateTime.DaysInMonth(w32, int.Parse(w31));
+                int dia = DateTime.DaysInMonth(wano, int.Parse(wmes));
 
-                wdata1 = w30 + "/" + w31 + "/" + w32.ToString();
-                wdata2 = dia.ToString() + "/" + w31 + "/" + w32.ToString();
+                wdata1 = wdia + "/" + wmes + "/" + wano.ToString();
+                wdata2 = dia.ToString() + "/" + wmes + "/" + wano.ToString();
                 lblDatasCalculo.Text = wdata1 + " à " + wdata2;
 
                 plCusto elPlCusto = new plCusto();
                 // Looks up the planilha by company, month number and year, so there is at most one
                 // sheet per company per month in this flow.
-                elPlCusto = elPlCusto.carregarCondicao(idEmpresa, mes, w32);
+                elPlCusto = elPlCusto.carregarCondicao(idEmpresa, mes, wano);
 
                 // A planilha with id 0 means none exists yet for this company, month and year. It
                 // is inserted and then read back with the same key, so that carregarTelaPlanilha
@@ -200,12 +200,12 @@ namespace Trafego.Interface
                     MessageBox.Show("Planilha não existente, será criada agora.", "Informação", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     elPlCusto.idEmpresa = idEmpresa;
                     elPlCusto.mes = mes;
-                    elPlCusto.ano = w32;
+                    elPlCusto.ano = wano;
                     elPlCusto.incluir(elPlCusto);
                     // Reloads rather than reusing elPlCusto, because the object passed to incluir
                     // still holds id 0. Every section loader keys on idPlanilha, which comes from
                     // this id.
-                    elPlCusto = elPlCusto.carregarCondicao(idEmpresa, mes, w32);
+                    elPlCusto = elPlCusto.carregarCondicao(idEmpresa, mes, wano);
                     carregarTelaPlanilha(elPlCusto);
                 }
                 else
