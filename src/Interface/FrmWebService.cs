@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace Trafego.Interface
 {
     /// <summary>
-    /// "WebServices" (Ferramentas, a menu item disabled for good): nothing defines its job.
+    /// "WebServices" (Ferramentas, a menu item disabled for good): an empty window with its title.
     /// </summary>
     public class FrmWebService : Form
     {
